@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class AllGemPositionsWithTheirItems : MonoBehaviour
+{
+	public Vector3[] GemPositions;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	public void ChangePositions()
+	{
+		base.gameObject.transform.localPosition = this.GemPositions[AppController.crownSelected];
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+
+public class ForCheck : MonoBehaviour
+{
+	public static GameObject main;
+
+	private void Start()
+	{
+		ForCheck.main = base.gameObject;
+		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+	}
+
+	public static void mainObject(GameObject obj)
+	{
+		obj.transform.parent = ForCheck.main.transform;
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class changeMouthSprite : MonoBehaviour {
+
+	public Sprite[] allExpressions;
+	// Use this for initialization
+	void Start () {
+		float xx = Random.Range (2f, 5f);
+		InvokeRepeating ("Fun", xx, xx);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void Fun(){
+		int rand = Random.Range (0, allExpressions.Length);
+		GetComponent<SpriteRenderer> ().sprite = allExpressions [rand];
+	}
+}

@@ -1,0 +1,34 @@
+/*
+ * InstantiateStone plays the click sound when music is on and fires click particles here. It then
+ * clones the stone prefab under mainGem at mainGem's local origin, which replaces the spawn point
+ * given to Instantiate.
+ */
+using UnityEngine;
+
+public class instantiateStoneOnGem : MonoBehaviour {
+	
+	public GameObject stone;
+	public Transform mainGem;
+
+	GameObject temp;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	public void InstantiateStone()
+	{        if (AppController.isMusic)
+		{
+		 	GetComponent<AudioSource>().Play();
+		}
+		ShowParticles.ClickCall(transform.position);
+		temp = Instantiate (stone, new Vector3(0,0.8f,0), Quaternion.identity) as GameObject;
+		temp.transform.parent = mainGem;
+		temp.transform.localPosition = new Vector3 (0, 0, 0);
+	}
+
+}

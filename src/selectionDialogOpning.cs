@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class selectionDialogOpning : MonoBehaviour
+{
+    public GameObject selectionDialog;
+    public GameObject RepairBar;
+    public Color _color;
+
+    private bool temp;
+    private SpriteRenderer render;
+    void Start()
+    {
+        render = GetComponent<SpriteRenderer>();
+        AppController._isDialogue = true;
+        RepairBar.SetActive(false);
+        selectionDialog.SetActive(true);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        if (AppController.isMainGemSelected && !temp)
+        {
+            render.enabled = false;
+            temp = true;
+        }
+        else if (!AppController.isMainGemSelected && temp)
+        {
+            render.enabled = true;
+            temp = false;
+        }
+
+            if (!AppController._isDialogue && Utility.isClicked_2D(GetComponent<Collider2D>()))
+        {
+            _color = new Color(203, 203, 203);
+
+            AppController.chartBoostMainMenu = true;
+            AutoFade.LoadLevel(2, 1, 1, _color);
+
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class soundHandLer : MonoBehaviour
+{
+	private static List<AudioClip> _sound;
+
+	private static AudioSource source;
+
+	public AudioClip[] sound;
+
+	private void Start()
+	{
+		soundHandLer._sound = new List<AudioClip>();
+		soundHandLer.source = base.GetComponent<AudioSource>();
+		AudioClip[] array = this.sound;
+		for (int i = 0; i < array.Length; i++)
+		{
+			AudioClip item = array[i];
+			soundHandLer._sound.Add(item);
+		}
+	}
+
+	private void Update()
+	{
+	}
+
+	public static void playClip(int index, bool isLoop = true)
+	{
+		if (AppController.isMusic)
+		{
+			if (isLoop)
+			{
+				soundHandLer.source.loop = true;
+			}
+			else
+			{
+				soundHandLer.source.loop = false;
+			}
+			soundHandLer.source.GetComponent<AudioSource>().Play();
+		}
+	}
+
+	public static void stopSound()
+	{
+		soundHandLer.source.GetComponent<AudioSource>().Stop();
+	}
+}
