@@ -19,6 +19,12 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 		RequestInterstitial ();
 	}
 
+	// This object lives across levels, so it counts the seconds since the last ad.
+	void Update()
+	{
+		AppController.AdTimer += Time.deltaTime;
+	}
+
 	private void RequestBanner() {
 		string adUnitId = _adUnitIdBaner;
 	

@@ -64,7 +64,7 @@ public class changeItemColor : MonoBehaviour
            
             if(!isMainScroller&&i==1)
             {
-                obj[1].gameObject.GetComponent<AppearDisappearSpirite_Line_Box>().changeTexture();            }
+                obj[1].gameObject.GetComponent<newColoring>().changeTexture();            }
             }
       
     }

@@ -37,6 +37,7 @@ public class soundHandLer : MonoBehaviour
 			{
 				soundHandLer.source.loop = false;
 			}
+			soundHandLer.source.clip = soundHandLer._sound[index];
 			soundHandLer.source.GetComponent<AudioSource>().Play();
 		}
 	}

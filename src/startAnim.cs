@@ -39,7 +39,7 @@ public class startAnim : MonoBehaviour {
 	
 	}
 	
-	void OnDiable(){
+	void OnDisable(){
 		transform.position = startPosition;
 	}
 }

@@ -1,0 +1,129 @@
+/*
+ * Stand-in for the Mobilecore Android ad plugin, not the plugin itself: there is no device side
+ * and no ad server here, so a unit is ready only once the device side reports AD_UNIT_READY for it
+ * through the callback object's OnRawEvent. A raw event is the stand-in's own plain format,
+ * "adUnit|eventType|trigger,trigger", which ProcessRawEvent parses and hands to the listener.
+ * Answers go back to the callback object by SendMessage, as the plugin's do.
+ */
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace UnityAndroid
+{
+	public interface MobilecoreOnAdUnitEventListener
+	{
+		void OnAdUnitEvent(string adUnit, string eventType, string[] triggers);
+	}
+
+	// The plugin answers its callback object by SendMessage, so this marks that object's script.
+	public interface MobilecoreCallbackListener
+	{
+	}
+
+	public class MobilecoreUserProperties
+	{
+		int minAge;
+		int maxAge;
+		int gender;
+
+		public void setAgeRange(int min, int max)
+		{
+			minAge = min;
+			maxAge = max;
+		}
+
+		public void setGender(int gender)
+		{
+			this.gender = gender;
+		}
+	}
+
+	public class MobilecoreAndroid
+	{
+		const string STICKEEZ = "ad_unit_stickeez";
+		const string INTERSTITIAL = "ad_unit_interstitial";
+
+		readonly GameObject callbackObject;
+		readonly HashSet<string> readyUnits = new HashSet<string>();
+		MobilecoreOnAdUnitEventListener listener;
+		bool stickeeShowing;
+		bool interstitialShowing;
+		int stickeezPosition;
+
+		public MobilecoreAndroid(string devHash, int logLevel, GameObject callbackObject, string[] adUnits)
+		{
+			this.callbackObject = callbackObject;
+			Debug.Log("Mobilecore: started for " + string.Join(", ", adUnits) + "; no network, nothing loads");
+		}
+
+		public void SetAdUnitEventListener(MobilecoreOnAdUnitEventListener listener)
+		{
+			this.listener = listener;
+		}
+
+		public void LoadAdUnit(string adUnit, string[] triggers)
+		{
+			Debug.Log("Mobilecore: load requested for " + adUnit);
+		}
+
+		public void SetStickeezPosition(int position)
+		{
+			stickeezPosition = position;
+		}
+
+		public void ShowStickee(string trigger)
+		{
+			stickeeShowing = readyUnits.Contains(STICKEEZ);
+		}
+
+		public void HideStickee()
+		{
+			stickeeShowing = false;
+		}
+
+		public bool IsStickeeShowing()
+		{
+			return stickeeShowing;
+		}
+
+		public void ShowInterstitial(string trigger)
+		{
+			if (interstitialShowing) {
+				callbackObject.SendMessage("OnConfirmation", "INTERSTITIAL_ALREADY_SHOWING");
+			} else if (!readyUnits.Remove(INTERSTITIAL)) {
+				callbackObject.SendMessage("OnConfirmation", "INTERSTITIAL_NOT_READY");
+			} else {
+				interstitialShowing = true;
+			}
+		}
+
+		// Closes what is showing, the interstitial first; says whether anything was closed.
+		public bool OnBackPressed()
+		{
+			if (interstitialShowing) {
+				interstitialShowing = false;
+				callbackObject.SendMessage("OnConfirmation", "INTERSTITIAL_BACK");
+				return true;
+			}
+			if (stickeeShowing) {
+				stickeeShowing = false;
+				return true;
+			}
+			return false;
+		}
+
+		public void ProcessRawEvent(string rawEventString)
+		{
+			string[] parts = rawEventString.Split('|');
+			if (parts.Length < 2) {
+				Debug.LogError("Mobilecore: bad raw event " + rawEventString);
+				return;
+			}
+			string[] triggers = parts.Length > 2 && parts[2].Length > 0 ? parts[2].Split(',') : new string[0];
+			if (parts[1] == "AD_UNIT_READY") {
+				readyUnits.Add(parts[0]);
+			}
+			listener?.OnAdUnitEvent(parts[0], parts[1], triggers);
+		}
+	}
+}
