@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -40,11 +39,10 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original is Component c ? c.gameObject : (GameObject)original;
-			GameObject copy = source.Clone(null);
+			GameObject copy = ((GameObject)original).Clone(null);
 			copy.transform.position = position;
 			copy.Refresh();
-			return original is Component ? copy.GetComponent(original.GetType().Name) : copy;
+			return copy;
 		}
 
 		public static T FindObjectOfType<T>() where T : Object
@@ -252,12 +250,11 @@ namespace UnityEngine
 			if (destroyed || gameObject == null) {
 				return;
 			}
-			bool activeNow = gameObject.activeInHierarchy;
-			if (activeNow && !awoken) {
+			if (gameObject.activeInHierarchy && !awoken) {
 				awoken = true;
 				OnFirstActive();
 			}
-			bool shouldLive = activeNow && isEnabled && gameObject.activeInHierarchy;
+			bool shouldLive = isEnabled && gameObject.activeInHierarchy;
 			if (shouldLive != live) {
 				live = shouldLive;
 				OnLiveChanged(shouldLive);
