@@ -20,21 +20,15 @@ namespace UnityAndroid
 	{
 	}
 
+	// No ads are served here, so the user properties target nothing.
 	public class MobilecoreUserProperties
 	{
-		int minAge;
-		int maxAge;
-		int gender;
-
 		public void setAgeRange(int min, int max)
 		{
-			minAge = min;
-			maxAge = max;
 		}
 
 		public void setGender(int gender)
 		{
-			this.gender = gender;
 		}
 	}
 
@@ -48,7 +42,6 @@ namespace UnityAndroid
 		MobilecoreOnAdUnitEventListener listener;
 		bool stickeeShowing;
 		bool interstitialShowing;
-		int stickeezPosition;
 
 		public MobilecoreAndroid(string devHash, int logLevel, GameObject callbackObject, string[] adUnits)
 		{
@@ -66,9 +59,9 @@ namespace UnityAndroid
 			Debug.Log("Mobilecore: load requested for " + adUnit);
 		}
 
+		// Nothing is drawn here, so the stickee has no place on screen.
 		public void SetStickeezPosition(int position)
 		{
-			stickeezPosition = position;
 		}
 
 		public void ShowStickee(string trigger)
