@@ -5,6 +5,7 @@ public class changePaintColor : MonoBehaviour
     public int indexNumber;
     public GameObject[] otherColors;
     public GameObject color;
+    public bool isRemover;
     // Use this for initialization
     void Start()
     {
@@ -36,6 +37,8 @@ public class changePaintColor : MonoBehaviour
         AppController.paintColorSelected = indexNumber;
 
         AppController.isMagicStick = false;
+
+        AppController.isRemover = isRemover;
 
      
 

@@ -12,7 +12,7 @@ public class itemClick : MonoBehaviour {
 	public AudioClip[] clip;
 	// Use this for initialization
 	void Start () {
-	
+		ItemDoneCount = 0;
 	}
 	
 	// Update is called once per frame

@@ -2,8 +2,8 @@
  * Runs the plucking task. While MessageRecieved is called, a sareKanta item that the nailPlucker
  * overlaps is reparented to the plucker so it follows the drag, and dropping it over the tray
  * moves it into the tray. MessageRecieved2 checks whether all three were plucked and hands any
- * still-held item back to this object. Update then applies the reward on the frame after the flag
- * is set.
+ * still-held item back to this object, at its starting place, to be picked again. Update then
+ * applies the reward on the frame after the flag is set.
  */
 using UnityEngine;
 
@@ -27,7 +27,7 @@ public  class nailPluckerReciever : MonoBehaviour
 
 	bool[] pluckerCountChk=new bool[3];
 	/// <summary>
-	/// Start fills this with each item's local position, but no shown code reads it back.
+	/// Start fills this with each item's local position; an item released off the tray goes back there.
 	/// </summary>
 	public Vector3[] allInitPos=new Vector3[3];
 
@@ -126,6 +126,10 @@ public  class nailPluckerReciever : MonoBehaviour
 			if(sareKanta[i].transform.parent == nailPlucker.transform)
 			{
 				sareKanta[i].transform.parent = gameObject.transform;
+				sareKanta[i].transform.localPosition = allInitPos[i];
+				kantaCHks[i]=false;
+				pluckerCountChk[i]=false;
+				isHolding=false;
 			}
 
 		}

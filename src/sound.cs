@@ -30,11 +30,13 @@ public class sound : MonoBehaviour
 			{
 				base.GetComponent<SpriteRenderer>().sprite = this.offSprite;
 				AppController.isSound = false;
+				AppController.isMusic = false;
 			}
 			else
 			{
 				base.GetComponent<SpriteRenderer>().sprite = this.onSprite;
 				AppController.isSound = true;
+				AppController.isMusic = true;
 			}
 		}
 	}

@@ -121,6 +121,10 @@ public class DoctorTests : SceneTest
 		});
 		Add<medicalScreenPlucker>(plucker, p => { p.otherCollider = receiver; p.tray = tray; });
 		Engine.Frame();
+		Drag(0, -3, -6, 3, -6, 0);
+		Touch(TouchPhase.Ended, -6, 0);
+		Assert.Same(receiver.transform, thorns[0].transform.parent);
+		Assert.Equal(new Vector3(-6, 3, 0), thorns[0].transform.position);
 		for (int i = 0; i < 3; i++) {
 			float x = thorns[i].transform.position.x;
 			Drag(0, -3, x, 3);

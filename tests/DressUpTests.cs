@@ -141,13 +141,17 @@ public class DressUpTests : SceneTest
 		Sprite right = Spr(1, 1), wrong = Spr(2, 2);
 		AudioClip yes = new AudioClip(), no = new AudioClip();
 		itemClick[] answers = new itemClick[3];
-		for (int i = 0; i < 3; i++) {
-			int number = i;
-			answers[i] = Add<itemClick>(Go("answer" + i, i * 3 - 3, -3, null, true), c => {
-				c.itemNumber = number; c.mermaids = mind; c.btnTick = tick; c.tick = right; c.cross = wrong; c.btnNext = next; c.clip = new[] { yes, no };
-			});
+		void Visit()
+		{
+			for (int i = 0; i < 3; i++) {
+				int number = i;
+				answers[i] = Add<itemClick>(Go("answer" + i, i * 3 - 3, -3, null, true), c => {
+					c.itemNumber = number; c.mermaids = mind; c.btnTick = tick; c.tick = right; c.cross = wrong; c.btnNext = next; c.clip = new[] { yes, no };
+				});
+			}
+			Engine.Frame();
 		}
-		Engine.Frame();
+		Visit();
 		mind.SendMessage("changeMindBuble");
 		int asked = mermaidMind.CurentItemNumber;
 		Assert.True(shown[asked].activeSelf);
@@ -161,13 +165,23 @@ public class DressUpTests : SceneTest
 		Assert.Same(wrong, tick.GetComponent<SpriteRenderer>().sprite);
 		Assert.Same(no, answers[other].GetComponent<AudioSource>().clip);
 
-		for (int round = 0; round < 8; round++) {
-			mind.SendMessage("changeMindBuble");
-			Assert.False(tick.activeSelf);
-			mind.SendMessage("clickAllowTru");
-			Tap(mermaidMind.CurentItemNumber * 3 - 3, -3);
-			Assert.Same(right, tick.GetComponent<SpriteRenderer>().sprite);
-			Assert.Equal(round == 7, next.activeSelf);
+		// A second visit counts its eight right answers from zero again.
+		for (int visit = 0; visit < 2; visit++) {
+			if (visit == 1) {
+				foreach (itemClick answer in answers) {
+					Object.Destroy(answer.gameObject);
+				}
+				next.SetActive(false);
+				Visit();
+			}
+			for (int round = 0; round < 8; round++) {
+				mind.SendMessage("changeMindBuble");
+				Assert.False(tick.activeSelf);
+				mind.SendMessage("clickAllowTru");
+				Tap(mermaidMind.CurentItemNumber * 3 - 3, -3);
+				Assert.Same(right, tick.GetComponent<SpriteRenderer>().sprite);
+				Assert.Equal(round == 7, next.activeSelf);
+			}
 		}
 	}
 }

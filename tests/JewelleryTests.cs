@@ -213,10 +213,14 @@ public class JewelleryTests : SceneTest
 		Assert.Equal(Green, Pixel(paint.gameObject, 50, 20));
 
 		paint.workOn = newColoring.WORK_ON.CLICK;
-		AppController.isRemover = true;
+		Add<changePaintColor>(Go("remover"), c => { c.isRemover = true; c.otherColors = new[] { other }; c.color = Go("mark"); }).ChangeColor();
 		ScreenTouch(TouchPhase.Began, 640, 360);
+		ScreenTouch(TouchPhase.Ended, 640, 360);
 		Assert.Equal(0f, Pixel(paint.gameObject, 50, 50).a);
 		Assert.Equal(Green, Pixel(paint.gameObject, 50, 20));
+		green.ChangeColor();
+		ScreenTouch(TouchPhase.Began, 640, 360);
+		Assert.Equal(Green, Pixel(paint.gameObject, 50, 50));
 	}
 
 	[Fact]

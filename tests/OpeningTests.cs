@@ -44,10 +44,14 @@ public class OpeningTests : SceneTest
 	public void J02_InterstitialFallsBackToMobileCoreAndBackKeyClosesIt()
 	{
 		Ads();
+		GameObject rate = Go("rate");
+		Add<EscapeScript>(Go("escape"), e => e.rateUs = rate);
 		Add<switchLevel>(Go("menuBtn", 0, 0, null, true), s => { s.isAdMain = true; s.level = 2; });
 		Engine.Frame();
-		Tap(0, 0);
+		Touch(TouchPhase.Began, 0, 0);
 		Assert.Contains("Interstitial is not ready yet.", log.ToString());
+		Assert.True(AppController.isDialogue);
+		Engine.Frame();
 		Assert.Contains("INTERSTITIAL_NOT_READY", log.ToString());
 		Assert.False(AppController.isDialogue);
 
@@ -56,10 +60,13 @@ public class OpeningTests : SceneTest
 		mobileCore.OnRawEvent("ad_unit_interstitial|AD_UNIT_READY");
 		admob.ShowInterstitial();
 		Assert.True(AppController.isDialogue);
-		Engine.GiveKeyUp(KeyCode.Escape);
+		Back();
+		Assert.False(rate.activeSelf);
 		Engine.Frame();
 		Assert.Contains("INTERSTITIAL_BACK", log.ToString());
 		Assert.False(AppController.isDialogue);
+		Back();
+		Assert.True(rate.activeSelf);
 	}
 
 	[Fact]
@@ -233,12 +240,17 @@ public class OpeningTests : SceneTest
 		GameObject button = Go("sound", 0, 0, null, true);
 		Add<sound>(button, s => { s.onSprite = on; s.offSprite = off; });
 		Engine.Frame();
+		AudioSource playClick = Add<playScene>(Go("play", 3, 0, null, true)).GetComponent<AudioSource>();
 		Tap(0, 0);
 		Assert.False(AppController.isSound);
 		Assert.Same(off, button.GetComponent<SpriteRenderer>().sprite);
+		Touch(TouchPhase.Began, 3, 0);
+		Assert.False(playClick.isPlaying);
 		Tap(0, 0);
 		Assert.True(AppController.isSound);
 		Assert.Same(on, button.GetComponent<SpriteRenderer>().sprite);
+		Touch(TouchPhase.Began, 3, 0);
+		Assert.True(playClick.isPlaying);
 
 		AudioClip click = new AudioClip(), song = new AudioClip();
 		GameObject handler = Go("soundHandler");

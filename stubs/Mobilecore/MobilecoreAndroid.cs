@@ -3,8 +3,9 @@
  * and no ad server here, so a unit is ready only once the device side reports AD_UNIT_READY for it
  * through the callback object's OnRawEvent. A raw event is the stand-in's own plain format,
  * "adUnit|eventType|trigger,trigger", which ProcessRawEvent parses and hands to the listener.
- * Answers go back to the callback object by SendMessage, as the plugin's do.
+ * Answers go back to the callback object by SendMessage on the next frame, as the plugin's arrive.
  */
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -82,9 +83,9 @@ namespace UnityAndroid
 		public void ShowInterstitial(string trigger)
 		{
 			if (interstitialShowing) {
-				callbackObject.SendMessage("OnConfirmation", "INTERSTITIAL_ALREADY_SHOWING");
+				Answer("INTERSTITIAL_ALREADY_SHOWING");
 			} else if (!readyUnits.Remove(INTERSTITIAL)) {
-				callbackObject.SendMessage("OnConfirmation", "INTERSTITIAL_NOT_READY");
+				Answer("INTERSTITIAL_NOT_READY");
 			} else {
 				interstitialShowing = true;
 			}
@@ -95,7 +96,7 @@ namespace UnityAndroid
 		{
 			if (interstitialShowing) {
 				interstitialShowing = false;
-				callbackObject.SendMessage("OnConfirmation", "INTERSTITIAL_BACK");
+				Answer("INTERSTITIAL_BACK");
 				return true;
 			}
 			if (stickeeShowing) {
@@ -103,6 +104,18 @@ namespace UnityAndroid
 				return true;
 			}
 			return false;
+		}
+
+		// Starts on the callback object's script, which yields a frame and then hands the answer on.
+		void Answer(string response)
+		{
+			callbackObject.GetComponent<MonoBehaviour>().StartCoroutine(Deliver(response));
+		}
+
+		IEnumerator Deliver(string response)
+		{
+			yield return null;
+			callbackObject.SendMessage("OnConfirmation", response);
 		}
 
 		public void ProcessRawEvent(string rawEventString)
