@@ -29,12 +29,6 @@ public class JewelleryTests : SceneTest
 		return go.GetComponent<SpriteRenderer>().sprite.texture.GetPixel(x, y);
 	}
 
-	static void ScreenTouch(TouchPhase phase, float x, float y)
-	{
-		Engine.GiveTouch(phase, new Vector2(x, y));
-		Engine.Frame();
-	}
-
 	// A 100x100 picture at x whose 100 pixels span 100 screen pixels around its centre.
 	static GameObject Picture(string name, float x, Func<int, int, Color> paint)
 	{

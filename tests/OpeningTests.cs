@@ -454,21 +454,15 @@ public class OpeningTests : SceneTest
 	{
 		Gestures gestures = Add<Gestures>(Go("gestures"));
 		Engine.Frame();
-		Engine.GiveTouch(TouchPhase.Began, new Vector2(100, 100));
-		Engine.Frame();
-		Engine.GiveTouch(TouchPhase.Moved, new Vector2(100, 130));
-		Engine.Frame();
+		ScreenTouch(TouchPhase.Began, 100, 100);
+		ScreenTouch(TouchPhase.Moved, 100, 130);
 		Assert.Empty(gestures.movements);
-		Engine.GiveTouch(TouchPhase.Moved, new Vector2(100, 170));
-		Engine.Frame();
-		Engine.GiveTouch(TouchPhase.Moved, new Vector2(300, 100));
-		Engine.Frame();
-		Engine.GiveTouch(TouchPhase.Moved, new Vector2(300, 50));
-		Engine.Frame();
+		ScreenTouch(TouchPhase.Moved, 100, 170);
+		ScreenTouch(TouchPhase.Moved, 300, 100);
+		ScreenTouch(TouchPhase.Moved, 300, 50);
 		Assert.Equal(new[] { Gestures.Movement.Up, Gestures.Movement.Down }, gestures.movements);
 		Assert.True(Gestures.ups && Gestures.downs);
-		Engine.GiveTouch(TouchPhase.Ended, new Vector2(300, 50));
-		Engine.Frame();
+		ScreenTouch(TouchPhase.Ended, 300, 50);
 		Assert.Empty(gestures.movements);
 	}
 }

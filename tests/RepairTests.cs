@@ -23,8 +23,7 @@ public class RepairTests : SceneTest
 		GameObject[] hints = { Go("hint0"), Go("hint1") };
 		for (int i = 0; i < 2; i++) {
 			GameObject hint = hints[i];
-			On(Go("piece" + i, i * 4 - 2, 2, pieces, true)).AddComponent<tableScript>().hamer = hammerRoot;
-			pieces.transform.GetChild(i).GetComponent<tableScript>().Hint = hint;
+			Add<tableScript>(Go("piece" + i, i * 4 - 2, 2, pieces, true), t => { t.hamer = hammerRoot; t.Hint = hint; });
 		}
 		On(pieces);
 		Engine.Frame();

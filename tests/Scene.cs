@@ -91,11 +91,18 @@ public abstract class SceneTest
 		return Camera.main.WorldToScreenPoint(new Vector3(x, y, 0));
 	}
 
+	// One frame with a touch at a screen point.
+	protected static void ScreenTouch(TouchPhase phase, float x, float y)
+	{
+		Engine.GiveTouch(phase, new Vector2(x, y));
+		Engine.Frame();
+	}
+
 	// One frame with a touch at a world point.
 	protected static void Touch(TouchPhase phase, float x, float y)
 	{
-		Engine.GiveTouch(phase, ScreenAt(x, y));
-		Engine.Frame();
+		Vector2 at = ScreenAt(x, y);
+		ScreenTouch(phase, at.x, at.y);
 	}
 
 	protected static void Tap(float x, float y)

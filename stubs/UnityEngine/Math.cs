@@ -128,9 +128,7 @@ namespace UnityEngine
 
 		public static Color Lerp(Color from, Color to, float t)
 		{
-			t = Mathf.Clamp(t, 0f, 1f);
-			return new Color(from.r + (to.r - from.r) * t, from.g + (to.g - from.g) * t,
-				from.b + (to.b - from.b) * t, from.a + (to.a - from.a) * t);
+			return new Color(Mathf.Lerp(from.r, to.r, t), Mathf.Lerp(from.g, to.g, t), Mathf.Lerp(from.b, to.b, t), Mathf.Lerp(from.a, to.a, t));
 		}
 	}
 
