@@ -15,7 +15,7 @@ public class AppController : MonoBehaviour
 
 	public static ArrayList allStickersspawned = new ArrayList();
 
-	public static Color colorSelected = new Color(0f, 255f, 42f, 255f);
+	public static Color colorSelected = new Color(0f, 1f, 42f / 255f, 1f);
 
 	public static int[] allDressItems = new int[6];
 

@@ -22,12 +22,12 @@ public class autoMovement : MonoBehaviour {
 			if(!destinationChk){
 				transform.localPosition = new Vector3(Mathf.Lerp(StartingPosition.x, destinationPosition.x, speed),
 				                                      Mathf.Lerp(StartingPosition.y, destinationPosition.y, speed),
-				                                      transform.position.z);
+				                                      transform.localPosition.z);
 				speed += incrementValue;
 			}else{
 				transform.localPosition = new Vector3(Mathf.Lerp(destinationPosition.x, StartingPosition.x, speed),
 				                                      Mathf.Lerp(destinationPosition.y, StartingPosition.y, speed),
-				                                      transform.position.z);
+				                                      transform.localPosition.z);
 				speed += incrementValue;
 			}
 		} else {

@@ -40,7 +40,7 @@ public class itemSelection : MonoBehaviour
                 gems[i].ChangePositions();
             }
 
-            selectedItem.transform.localScale = InitialScale;
+            selectedItem.transform.localScale = selectedItem.GetComponent<itemSelection>().InitialScale;
             selectedItem = gameObject ;
             selectedItem.transform.localScale = newScale;
             

@@ -49,7 +49,7 @@ public class leftrightpixel : MonoBehaviour {
     }
     IEnumerator Pixel() {
         for(i = 0; i <= maskedSprite.width - 1;) {
-            for(int j = i; j < i + jump; j++) {
+            for(int j = i; j < i + jump && j < maskedSprite.width; j++) {
                 colorPixel = originalSpriteTexture.GetPixels(j, 0, 1, maskedSprite.height);
                 maskedSprite.SetPixels(j, 0, 1, maskedSprite.height, colorPixel);
                 this.GetComponent<SpriteRenderer>().sprite = Sprite.Create(originalTextureDummy, originalSprite.rect, new Vector2(0.5f, 0.5f), 100);
@@ -57,7 +57,7 @@ public class leftrightpixel : MonoBehaviour {
             maskedSprite.Apply();
             yield return new WaitForSeconds(0.02f);
             i = i + jump;
-            if(i > maskedSprite.width - jump) {
+            if(i > maskedSprite.width - 1) {
                 break;
             }
         }

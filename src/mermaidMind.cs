@@ -23,9 +23,9 @@ public class mermaidMind : MonoBehaviour {
 	}
 	// Use this for initialization
 	void Start () {
+		gamePlayM = GameObject.Find("GamePlayM");
 		if (AppController.isMusic) {
 			GetComponent<AudioSource>().Play();
-			gamePlayM = GameObject.Find("GamePlayM");
 			gamePlayM.GetComponent<AudioSource>().Stop();
 		}
 		CurentItemNumber = -1;

@@ -55,7 +55,7 @@ public class newColoring : MonoBehaviour {
             }
         }
         CreateDummySprite();
-        var position = Camera.main.WorldToScreenPoint(transform.localPosition);
+        var position = Camera.main.WorldToScreenPoint(transform.position);
         Vector2 rectPosition = new Vector2(position.x, position.y);
         rectPositionMin = new Vector2(rectPosition.x - AppController.getMWidth(maskedSpriteTexture.width) / 2, rectPosition.y - AppController.getMHeight(maskedSpriteTexture.height) / 2);
         switch(action) {
@@ -97,10 +97,11 @@ public class newColoring : MonoBehaviour {
                 }
             } else if(Utility.getTouched_Phase2D(0) == TouchPhase.Moved && workOn == WORK_ON.DRAG) {
                 Collider2D[] col = Physics2D.OverlapPointAll(touchPos);
+                if(System.Array.IndexOf(col, this.GetComponent<Collider2D>()) < 0) started = false;
                 for(int i = 0; i < col.Length; i++) {
                     if(col[i] == this.GetComponent<Collider2D>() && AppController.isReadyToPaint || col[i] == this.GetComponent<Collider2D>() && AppController.isRemover) {
                         if(started) {
-                            if(AppController.isMusic) this.GetComponent<AudioSource>().Play();
+                            if(AppController.isMusic && !this.GetComponent<AudioSource>().isPlaying) this.GetComponent<AudioSource>().Play();
                             float m = (Input.mousePosition.y - lastTouchMovePosition.y);
                             float n = (Input.mousePosition.x - lastTouchMovePosition.x);
                             float slope = m / n;
@@ -202,7 +203,7 @@ public class newColoring : MonoBehaviour {
                     }
                 }
             } else {
-                newPixels[0] = Color.Lerp(newPixels[0], colorValue[AppController.paintColorSelected], Time.time);
+                newPixels[0] = colorValue[AppController.paintColorSelected];
                 for(int q = 0; q < newPixels.Length; q++) {
                     newPixels[q] = newPixels[0];
                 }
@@ -221,6 +222,7 @@ public class newColoring : MonoBehaviour {
                 }
             }
             maskedSpriteTexture.SetPixels(sx, sy, extWidth, extHeight, newPixels);
+            maskedSpriteTexture.Apply();
             break;
         case ACTION.DISAPPEAR:
             pixelUV = new Vector2(touchPos.x - rectPositionMin.x, touchPos.y - rectPositionMin.y);

@@ -95,7 +95,7 @@ public class paintwithOtherObject : MonoBehaviour
 			}
 		}
 		this.CreateDummySprite();
-		Vector3 vector = Camera.main.WorldToScreenPoint(base.transform.localPosition);
+		Vector3 vector = Camera.main.WorldToScreenPoint(base.transform.position);
 		Vector2 touchPos = new Vector2(vector.x, vector.y);
 		this.rectPositionMin = new Vector2(touchPos.x - AppController.getMWidth((float)this.maskedSpriteTexture.width) / 2f, touchPos.y - AppController.getMHeight((float)this.maskedSpriteTexture.height) / 2f);
 		switch (this.action)
@@ -240,10 +240,9 @@ public class paintwithOtherObject : MonoBehaviour
 						this.PaintIt(new Vector2(Camera.main.WorldToScreenPoint(this.activator.transform.position).x, Camera.main.WorldToScreenPoint(this.activator.transform.position).y));
 					}
 					this.detected = true;
-					break;
+					return;
 				}
 			}
-			return;
 		}
 		if (this.detected)
 		{

@@ -33,7 +33,7 @@ public class selectionDialogOpning : MonoBehaviour
 
             if (!AppController._isDialogue && Utility.isClicked_2D(GetComponent<Collider2D>()))
         {
-            _color = new Color(203, 203, 203);
+            _color = new Color(203f / 255f, 203f / 255f, 203f / 255f);
 
             AppController.chartBoostMainMenu = true;
             AutoFade.LoadLevel(2, 1, 1, _color);

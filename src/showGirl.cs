@@ -97,7 +97,9 @@ public class showGirl : MonoBehaviour
 				nextObj.SetActive (true);
 				myObj.SetActive (false);
 			}
-			like1.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+			if (AppController.isMusic) {
+				like1.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+			}
 			
 			
 			girl1.transform.position = new Vector3 (Mathf.Lerp (positionLeft.x, positionLeftStart.x, animTime), Mathf.Lerp (positionLeft.y, positionLeftStart.y, animTime), transform.position.z);

@@ -63,7 +63,7 @@ public class showHint : MonoBehaviour
 		if (Utility.isTouched())
 		{
 			this.Hand.SetActive(false);
-			showHint.isHintShow = true;
+			showHint.isHintShow = false;
 			showHint.count = 0f;
 		}
 	}

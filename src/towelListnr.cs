@@ -20,8 +20,8 @@ public class towelListnr : MonoBehaviour
 
 	void Awake()
 	{
-		allMudRender = new SpriteRenderer[4];
-		allMudColor = new Color[ 4];
+		allMudRender = new SpriteRenderer[allMud.Length];
+		allMudColor = new Color[ allMud.Length];
 		for(int i=0; i<allMud.Length; i++)
 		{
 			allMudRender[i] = allMud[i].GetComponent<SpriteRenderer>();

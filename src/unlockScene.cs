@@ -33,6 +33,7 @@ public class unlockScene : MonoBehaviour
 					this.IsWorkDone[i] = false;
 				}
 				this.isSceneComplete = false;
+				this.count = 0f;
 			}
 		}
 	}
@@ -44,6 +45,7 @@ public class unlockScene : MonoBehaviour
 			this.IsWorkDone[i] = false;
 		}
 		this.isSceneComplete = false;
+		this.count = 0f;
 	}
 
 	public void UpdateStatus(int indexNumber)

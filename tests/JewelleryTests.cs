@@ -29,10 +29,11 @@ public class JewelleryTests : SceneTest
 		return go.GetComponent<SpriteRenderer>().sprite.texture.GetPixel(x, y);
 	}
 
-	// A 100x100 picture at x whose 100 pixels span 100 screen pixels around its centre.
+	// A 100x100 picture at x whose 100 pixels span 100 screen pixels around its centre, under a
+	// holder one unit to its right.
 	static GameObject Picture(string name, float x, Func<int, int, Color> paint)
 	{
-		GameObject picture = Go(name, x, 0, null, true);
+		GameObject picture = Go(name, x, 0, On(Go("holder", x + 1, 0)), true);
 		picture.GetComponent<SpriteRenderer>().sprite = Pic(100, 100, paint);
 		picture.GetComponent<Collider2D>().size = new Vector2(2, 2);
 		return picture;
@@ -205,6 +206,14 @@ public class JewelleryTests : SceneTest
 		ScreenTouch(TouchPhase.Moved, 680, 330);
 		ScreenTouch(TouchPhase.Ended, 680, 330);
 		Assert.Equal(Green, Pixel(paint.gameObject, 50, 20));
+		// A finger that leaves the picture starts a new stroke where it comes back.
+		ScreenTouch(TouchPhase.Began, 600, 395);
+		ScreenTouch(TouchPhase.Moved, 600, 395);
+		ScreenTouch(TouchPhase.Moved, 400, 395);
+		ScreenTouch(TouchPhase.Moved, 680, 395);
+		ScreenTouch(TouchPhase.Ended, 680, 395);
+		Assert.Equal(Green, Pixel(paint.gameObject, 90, 85));
+		Assert.Equal(0f, Pixel(paint.gameObject, 50, 85).a);
 
 		paint.workOn = newColoring.WORK_ON.CLICK;
 		Add<changePaintColor>(Go("remover"), c => { c.isRemover = true; c.otherColors = new[] { other }; c.color = Go("mark"); }).ChangeColor();
@@ -244,6 +253,13 @@ public class JewelleryTests : SceneTest
 		tool.transform.position = new Vector3(0.5f, 0, 0);
 		Engine.Frame();
 		Assert.Equal(Blue, Pixel(picture, 70, 50));
+		// Off the picture and back at another point: a new stroke, not one joined to the old.
+		tool.transform.position = new Vector3(-5, -4, 0);
+		Engine.Frame();
+		tool.transform.position = new Vector3(0.6f, 0.6f, 0);
+		Engine.Frame();
+		Assert.Equal(Blue, Pixel(picture, 93, 93));
+		Assert.Equal(0f, Pixel(picture, 90, 70).a);
 	}
 
 	[Fact]

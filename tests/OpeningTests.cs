@@ -382,14 +382,16 @@ public class OpeningTests : SceneTest
 	[Fact]
 	public void MovementsSlidesAndSwaps()
 	{
-		GameObject mover = Go("mover");
+		GameObject deep = On(Go("deep"));
+		deep.transform.position = new Vector3(0, 0, 1);
+		GameObject mover = Go("mover", 0, 0, deep);
 		Add<autoMovement>(mover, m => { m.destinationPosition = new Vector3(4, 0, 0); m.incrementValue = 0.25f; m.destinationScale = new Vector3(2, 2, 1); m.startingScale = Vector3.one; });
 		Engine.Frames(5);
-		Assert.Equal(new Vector3(4, 0, 0), mover.transform.localPosition);
+		Assert.Equal(new Vector3(4, 0, -1), mover.transform.localPosition);
 		Engine.Frame();
 		Assert.Equal(new Vector3(2, 2, 1), mover.transform.localScale);
 		Engine.Frames(5);
-		Assert.Equal(Vector3.zero, mover.transform.localPosition);
+		Assert.Equal(new Vector3(0, 0, -1), mover.transform.localPosition);
 
 		GameObject slider = Go("slider");
 		Add<startAnim>(slider, s => { s.startPosition = new Vector3(-5, 0, 0); s.endPosition = new Vector3(1, 1, 0); });
