@@ -133,10 +133,10 @@ public class newColoring : MonoBehaviour {
                                     y = Input.mousePosition.y;
                                 }
                                 PaintIt(new Vector2(x, y));
-                                float temp = y;
+                                float lineY = y;
                                 for(int i1 = (int)x + stepSize; i1 <= (int)tempX; i1 = i1 + stepSize) {
-                                    temp = (slope * i1) + yIntercept;
-                                    PaintIt(new Vector2(i1, temp));
+                                    lineY = (slope * i1) + yIntercept;
+                                    PaintIt(new Vector2(i1, lineY));
                                 }
                             } else {
                                 float x = lastTouchMovePosition.x;
@@ -150,10 +150,10 @@ public class newColoring : MonoBehaviour {
                                     y = Input.mousePosition.y;
                                 }
                                 PaintIt(new Vector2(x, y));
-                                float xxx = x;
+                                float lineX = x;
                                 for(int i2 = (int)y + stepSize; i2 <= (int)tempY; i2 = i2 + stepSize) {
-                                    xxx = xxx + (1 / slope * stepSize);
-                                    PaintIt(new Vector2(xxx, i2));
+                                    lineX = lineX + (1 / slope * stepSize);
+                                    PaintIt(new Vector2(lineX, i2));
                                 }
                             }
                             lastTouchMovePosition = Input.mousePosition;

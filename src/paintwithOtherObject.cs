@@ -20,9 +20,9 @@ public class paintwithOtherObject : MonoBehaviour
 
 	public int stepSize = 1;
 
-	public paintwithOtherObject.ACTION action = paintwithOtherObject.ACTION.DISAPPEAR;
+	public ACTION action = ACTION.DISAPPEAR;
 
-	public paintwithOtherObject.WORK_ON workOn;
+	public WORK_ON workOn;
 
 	private Sprite originalSprite = null;
 
@@ -70,7 +70,7 @@ public class paintwithOtherObject : MonoBehaviour
 
 	private void Awake()
 	{
-		this.tempSprite = base.GetComponent<SpriteRenderer>().sprite;
+		this.tempSprite = GetComponent<SpriteRenderer>().sprite;
 		this.awake();
 	}
 
@@ -81,10 +81,10 @@ public class paintwithOtherObject : MonoBehaviour
 	public void awake()
 	{
 		this.originalSpriteTexture = this.tempSprite.texture;
-		this.originalSpriteTexture = base.GetComponent<SpriteRenderer>().sprite.texture;
+		this.originalSpriteTexture = GetComponent<SpriteRenderer>().sprite.texture;
 		AppController.isReadyToPaint = true;
 		AppController.paintColorSelected = 0;
-		this.nugTexture = base.GetComponent<SpriteRenderer>().sprite.texture;
+		this.nugTexture = GetComponent<SpriteRenderer>().sprite.texture;
 		this.brushTextureColor1D = this.brushTexture.GetPixels();
 		this.brushTextureColor = new Color[this.brushTexture.width, this.brushTexture.height];
 		for (int i = 0; i < this.brushTexture.height; i++)
@@ -95,15 +95,15 @@ public class paintwithOtherObject : MonoBehaviour
 			}
 		}
 		this.CreateDummySprite();
-		Vector3 vector = Camera.main.WorldToScreenPoint(base.transform.position);
-		Vector2 touchPos = new Vector2(vector.x, vector.y);
-		this.rectPositionMin = new Vector2(touchPos.x - AppController.getMWidth((float)this.maskedSpriteTexture.width) / 2f, touchPos.y - AppController.getMHeight((float)this.maskedSpriteTexture.height) / 2f);
+		Vector3 position = Camera.main.WorldToScreenPoint(transform.position);
+		Vector2 rectPosition = new Vector2(position.x, position.y);
+		this.rectPositionMin = new Vector2(rectPosition.x - AppController.getMWidth(this.maskedSpriteTexture.width) / 2f, rectPosition.y - AppController.getMHeight(this.maskedSpriteTexture.height) / 2f);
 		switch (this.action)
 		{
-		case paintwithOtherObject.ACTION.APPEAR:
+		case ACTION.APPEAR:
 			this.newAlphaVelue = 1f;
 			break;
-		case paintwithOtherObject.ACTION.DISAPPEAR:
+		case ACTION.DISAPPEAR:
 			this.newAlphaVelue = 0f;
 			break;
 		}
@@ -111,12 +111,12 @@ public class paintwithOtherObject : MonoBehaviour
 
 	public void CreateDummySprite()
 	{
-		this.originalSprite = base.GetComponent<SpriteRenderer>().sprite;
+		this.originalSprite = GetComponent<SpriteRenderer>().sprite;
 		int width = this.originalSpriteTexture.width;
 		int height = this.originalSpriteTexture.height;
 		this.maskedSpriteTexture = new Texture2D(width, height, TextureFormat.RGBA32, false);
 		Color[] pixels = this.originalSprite.texture.GetPixels(0, 0, width, height);
-		if (this.action == paintwithOtherObject.ACTION.APPEAR)
+		if (this.action == ACTION.APPEAR)
 		{
 			for (int i = 0; i < pixels.Length; i++)
 			{
@@ -125,113 +125,110 @@ public class paintwithOtherObject : MonoBehaviour
 		}
 		this.maskedSpriteTexture.SetPixels(pixels);
 		this.maskedSpriteTexture.Apply();
-		base.GetComponent<SpriteRenderer>().sprite = Sprite.Create(this.maskedSpriteTexture, this.originalSprite.rect, new Vector2(0.5f, 0.5f), 100f);
+		GetComponent<SpriteRenderer>().sprite = Sprite.Create(this.maskedSpriteTexture, this.originalSprite.rect, new Vector2(0.5f, 0.5f), 100f);
 	}
 
 	private void Update()
 	{
 		this.touchPos = this.activator.transform.position;
-		if (this.workOn == paintwithOtherObject.WORK_ON.CLICK && !this.detected)
+		if (this.workOn == WORK_ON.CLICK && !this.detected)
 		{
-			Collider2D[] array = Physics2D.OverlapPointAll(this.touchPos);
-			for (int i = 0; i < array.Length; i++)
+			Collider2D[] col = Physics2D.OverlapPointAll(this.touchPos);
+			for (int i = 0; i < col.Length; i++)
 			{
-				Collider2D collider2D = array[i];
-				if (collider2D == base.GetComponent<Collider2D>())
+				if (col[i] == GetComponent<Collider2D>())
 				{
-					Debug.Log("I found you" + base.transform.name);
+					Debug.Log("I found you" + transform.name);
 					this.detected = true;
 					break;
 				}
 			}
 			return;
 		}
-		if (this.workOn == paintwithOtherObject.WORK_ON.DRAG)
+		if (this.workOn == WORK_ON.DRAG)
 		{
-			Collider2D[] array2 = Physics2D.OverlapPointAll(this.touchPos);
-			for (int j = 0; j < array2.Length; j++)
+			Collider2D[] col = Physics2D.OverlapPointAll(this.touchPos);
+			for (int i = 0; i < col.Length; i++)
 			{
-				Collider2D collider2D2 = array2[j];
-				if (collider2D2 == base.GetComponent<Collider2D>() && AppController.isReadyToPaint)
+				if (col[i] == GetComponent<Collider2D>() && AppController.isReadyToPaint)
 				{
 					this.detected = true;
 					if (this.started)
 					{
-						float num = Camera.main.WorldToScreenPoint(this.activator.transform.position).y - this.lastTouchMovePosition.y;
-						float num2 = Camera.main.WorldToScreenPoint(this.activator.transform.position).x - this.lastTouchMovePosition.x;
-						float num3 = num / num2;
-						float num4 = Camera.main.WorldToScreenPoint(this.activator.transform.position).y - num3 * Camera.main.WorldToScreenPoint(this.activator.transform.position).x;
-						if (num2 == 0f)
+						float m = Camera.main.WorldToScreenPoint(this.activator.transform.position).y - this.lastTouchMovePosition.y;
+						float n = Camera.main.WorldToScreenPoint(this.activator.transform.position).x - this.lastTouchMovePosition.x;
+						float slope = m / n;
+						float yIntercept = Camera.main.WorldToScreenPoint(this.activator.transform.position).y - slope * Camera.main.WorldToScreenPoint(this.activator.transform.position).x;
+						if (n == 0f)
 						{
-							float num5 = this.lastTouchMovePosition.x;
-							float num6 = this.lastTouchMovePosition.y;
-							float x = Camera.main.WorldToScreenPoint(this.activator.transform.position).x;
-							float y = Camera.main.WorldToScreenPoint(this.activator.transform.position).y;
-							if (num6 > y)
+							float x = this.lastTouchMovePosition.x;
+							float y = this.lastTouchMovePosition.y;
+							float tempX = Camera.main.WorldToScreenPoint(this.activator.transform.position).x;
+							float tempY = Camera.main.WorldToScreenPoint(this.activator.transform.position).y;
+							if (y > tempY)
 							{
-								x = this.lastTouchMovePosition.x;
-								y = this.lastTouchMovePosition.y;
-								num5 = Camera.main.WorldToScreenPoint(this.activator.transform.position).x;
-								num6 = Camera.main.WorldToScreenPoint(this.activator.transform.position).y;
+								tempX = this.lastTouchMovePosition.x;
+								tempY = this.lastTouchMovePosition.y;
+								x = Camera.main.WorldToScreenPoint(this.activator.transform.position).x;
+								y = Camera.main.WorldToScreenPoint(this.activator.transform.position).y;
 							}
-							this.PaintIt(new Vector2(num5, num6));
-							float x2 = num5;
-							int num7 = (int)num6 + this.stepSize;
-							while (num7 <= (int)y)
+							this.PaintIt(new Vector2(x, y));
+							int i2 = (int)y + this.stepSize;
+							while (i2 <= (int)tempY)
 							{
-								this.PaintIt(new Vector2(x2, (float)num7));
-								num7 += this.stepSize;
+								this.PaintIt(new Vector2(x, i2));
+								i2 += this.stepSize;
 							}
 						}
-						else if (num3 > -1f && num3 < 1f)
+						else if (slope > -1f && slope < 1f)
 						{
-							float num8 = this.lastTouchMovePosition.x;
-							float num9 = this.lastTouchMovePosition.y;
-							float num10 = Camera.main.WorldToScreenPoint(this.activator.transform.position).x;
-							float y2 = Camera.main.WorldToScreenPoint(this.activator.transform.position).y;
-							if (num8 > num10)
+							float x = this.lastTouchMovePosition.x;
+							float y = this.lastTouchMovePosition.y;
+							float tempX = Camera.main.WorldToScreenPoint(this.activator.transform.position).x;
+							float tempY = Camera.main.WorldToScreenPoint(this.activator.transform.position).y;
+							if (x > tempX)
 							{
-								num10 = this.lastTouchMovePosition.x;
-								y2 = this.lastTouchMovePosition.y;
-								num8 = Camera.main.WorldToScreenPoint(this.activator.transform.position).x;
-								num9 = Camera.main.WorldToScreenPoint(this.activator.transform.position).y;
+								tempX = this.lastTouchMovePosition.x;
+								tempY = this.lastTouchMovePosition.y;
+								x = Camera.main.WorldToScreenPoint(this.activator.transform.position).x;
+								y = Camera.main.WorldToScreenPoint(this.activator.transform.position).y;
 							}
-							this.PaintIt(new Vector2(num8, num9));
-							float num11 = num9;
-							int num12 = (int)num8 + this.stepSize;
-							while (num12 <= (int)num10)
+							this.PaintIt(new Vector2(x, y));
+							float lineY = y;
+							int i1 = (int)x + this.stepSize;
+							while (i1 <= (int)tempX)
 							{
-								num11 = num3 * (float)num12 + num4;
-								this.PaintIt(new Vector2((float)num12, num11));
-								num12 += this.stepSize;
+								lineY = slope * i1 + yIntercept;
+								this.PaintIt(new Vector2(i1, lineY));
+								i1 += this.stepSize;
 							}
 						}
 						else
 						{
-							float num13 = this.lastTouchMovePosition.x;
-							float num14 = this.lastTouchMovePosition.y;
-							float x3 = Camera.main.WorldToScreenPoint(this.activator.transform.position).x;
-							float y3 = Camera.main.WorldToScreenPoint(this.activator.transform.position).y;
-							if (num14 > y3)
+							float x = this.lastTouchMovePosition.x;
+							float y = this.lastTouchMovePosition.y;
+							float tempX = Camera.main.WorldToScreenPoint(this.activator.transform.position).x;
+							float tempY = Camera.main.WorldToScreenPoint(this.activator.transform.position).y;
+							if (y > tempY)
 							{
-								x3 = this.lastTouchMovePosition.x;
-								y3 = this.lastTouchMovePosition.y;
-								num13 = Camera.main.WorldToScreenPoint(this.activator.transform.position).x;
-								num14 = Camera.main.WorldToScreenPoint(this.activator.transform.position).y;
+								tempX = this.lastTouchMovePosition.x;
+								tempY = this.lastTouchMovePosition.y;
+								x = Camera.main.WorldToScreenPoint(this.activator.transform.position).x;
+								y = Camera.main.WorldToScreenPoint(this.activator.transform.position).y;
 							}
-							this.PaintIt(new Vector2(num13, num14));
-							float num15 = num13;
-							int num16 = (int)num14 + this.stepSize;
-							while (num16 <= (int)y3)
+							this.PaintIt(new Vector2(x, y));
+							float lineX = x;
+							int i2 = (int)y + this.stepSize;
+							while (i2 <= (int)tempY)
 							{
-								num15 += 1f / num3 * (float)this.stepSize;
-								this.PaintIt(new Vector2(num15, (float)num16));
-								num16 += this.stepSize;
+								lineX += 1f / slope * this.stepSize;
+								this.PaintIt(new Vector2(lineX, i2));
+								i2 += this.stepSize;
 							}
 						}
 						this.lastTouchMovePosition = Camera.main.WorldToScreenPoint(this.activator.transform.position);
 						this.maskedSpriteTexture.Apply();
-						base.GetComponent<SpriteRenderer>().sprite = Sprite.Create(this.maskedSpriteTexture, this.originalSprite.rect, new Vector2(0.5f, 0.5f), 100f);
+						GetComponent<SpriteRenderer>().sprite = Sprite.Create(this.maskedSpriteTexture, this.originalSprite.rect, new Vector2(0.5f, 0.5f), 100f);
 					}
 					else
 					{
@@ -255,76 +252,76 @@ public class paintwithOtherObject : MonoBehaviour
 	{
 		switch (this.action)
 		{
-		case paintwithOtherObject.ACTION.APPEAR:
+		case ACTION.APPEAR:
 		{
-			Vector2 vector = new Vector2(touchPos.x - this.rectPositionMin.x, touchPos.y - this.rectPositionMin.y);
-			Vector2 vector2 = new Vector2(AppController.getRWidth(vector.x) - (float)(this.brushTexture.width / 2), AppController.getRHeight(vector.y) - (float)(this.brushTexture.height / 2));
-			Vector2 vector3 = new Vector2(AppController.getRWidth(vector.x) + (float)(this.brushTexture.width / 2), AppController.getRHeight(vector.y) + (float)(this.brushTexture.height / 2));
-			int num = Mathf.RoundToInt(vector2.x);
-			int num2 = Mathf.RoundToInt(vector2.y);
-			int num3 = num + this.brushTexture.width;
-			int num4 = num2 + this.brushTexture.height;
-			int num5 = Mathf.Clamp(num, 0, num);
-			int num6 = Mathf.Clamp(num2, 0, num2);
-			int num7 = Mathf.Clamp(num3, num3, this.originalSpriteTexture.width);
-			int num8 = Mathf.Clamp(num4, num4, this.originalSpriteTexture.height);
-			int num9 = num5 - num;
-			int num10 = num6 - num2;
-			int num11 = num7 - num5;
-			int num12 = num8 - num6;
-			Color[] array = new Color[num11 * num12];
+			Vector2 pixelUV = new Vector2(touchPos.x - this.rectPositionMin.x, touchPos.y - this.rectPositionMin.y);
+			Vector2 rzCoordinateMin = new Vector2(AppController.getRWidth(pixelUV.x) - this.brushTexture.width / 2, AppController.getRHeight(pixelUV.y) - this.brushTexture.height / 2);
+			Vector2 rzCoordinateMax = new Vector2(AppController.getRWidth(pixelUV.x) + this.brushTexture.width / 2, AppController.getRHeight(pixelUV.y) + this.brushTexture.height / 2);
+			int startx = Mathf.RoundToInt(rzCoordinateMin.x);
+			int starty = Mathf.RoundToInt(rzCoordinateMin.y);
+			int extx = startx + this.brushTexture.width;
+			int exty = starty + this.brushTexture.height;
+			int sx = Mathf.Clamp(startx, 0, startx);
+			int sy = Mathf.Clamp(starty, 0, starty);
+			int ex = Mathf.Clamp(extx, extx, this.originalSpriteTexture.width);
+			int ey = Mathf.Clamp(exty, exty, this.originalSpriteTexture.height);
+			int width = sx - startx;
+			int height = sy - starty;
+			int extWidth = ex - sx;
+			int extHeight = ey - sy;
+			Color[] newPixels = new Color[extWidth * extHeight];
 			if (AppController.isRemover)
 			{
 				if (!this.isColor)
 				{
-					array = this.originalSpriteTexture.GetPixels(num5, num6, num11, num12);
-					for (int i = 0; i < array.Length; i++)
+					newPixels = this.originalSpriteTexture.GetPixels(sx, sy, extWidth, extHeight);
+					for (int i = 0; i < newPixels.Length; i++)
 					{
-						array[i].a = 0f;
+						newPixels[i].a = 0f;
 					}
 				}
 			}
 			else if (!this.isColor)
 			{
-				array = this.originalSpriteTexture.GetPixels(num5, num6, num11, num12);
+				newPixels = this.originalSpriteTexture.GetPixels(sx, sy, extWidth, extHeight);
 			}
 			else
 			{
-				for (int j = 0; j < array.Length; j++)
+				for (int j = 0; j < newPixels.Length; j++)
 				{
-					array[j] = this.colorValue[AppController.paintColorSelected];
+					newPixels[j] = this.colorValue[AppController.paintColorSelected];
 				}
 			}
-			Color[] pixels = this.maskedSpriteTexture.GetPixels(num5, num6, num11, num12);
-			Color[] pixels2 = this.brushTexture.GetPixels(num9, num10, num11, num12);
-			Color[] pixels3 = this.nugTexture.GetPixels(num5, num6, num11, num12);
-			for (int k = 0; k < array.Length; k++)
+			Color[] colorPixel1 = this.maskedSpriteTexture.GetPixels(sx, sy, extWidth, extHeight);
+			Color[] colorPixel2 = this.brushTexture.GetPixels(width, height, extWidth, extHeight);
+			Color[] colorPixel3 = this.nugTexture.GetPixels(sx, sy, extWidth, extHeight);
+			for (int k = 0; k < newPixels.Length; k++)
 			{
-				if (pixels2[k].a == 0f)
+				if (colorPixel2[k].a == 0f)
 				{
-					array[k] = pixels[k];
+					newPixels[k] = colorPixel1[k];
 				}
-				if (pixels3[k].a == 0f)
+				if (colorPixel3[k].a == 0f)
 				{
-					array[k].a = 0f;
+					newPixels[k].a = 0f;
 				}
 			}
-			this.maskedSpriteTexture.SetPixels(num5, num6, num11, num12, array);
+			this.maskedSpriteTexture.SetPixels(sx, sy, extWidth, extHeight, newPixels);
 			break;
 		}
-		case paintwithOtherObject.ACTION.DISAPPEAR:
+		case ACTION.DISAPPEAR:
 		{
-			Vector2 vector = new Vector2(touchPos.x - this.rectPositionMin.x, touchPos.y - this.rectPositionMin.y);
-			for (int l = 0; l < this.brushTexture.width; l++)
+			Vector2 pixelUV = new Vector2(touchPos.x - this.rectPositionMin.x, touchPos.y - this.rectPositionMin.y);
+			for (int i = 0; i < this.brushTexture.width; i++)
 			{
-				for (int m = 0; m < this.brushTexture.height; m++)
+				for (int j = 0; j < this.brushTexture.height; j++)
 				{
-					Vector2 vector4 = new Vector2(AppController.getRWidth(vector.x) - (float)(this.brushTexture.width / 2) + (float)l, AppController.getRHeight(vector.y) - (float)(this.brushTexture.height / 2) + (float)m);
-					if (this.brushTexture.GetPixel(l, m).a == 1f && vector4.x < (float)this.maskedSpriteTexture.width && vector4.x > 0f && vector4.y < (float)this.maskedSpriteTexture.height && vector4.y > 0f)
+					Vector2 newuv = new Vector2(AppController.getRWidth(pixelUV.x) - this.brushTexture.width / 2 + i, AppController.getRHeight(pixelUV.y) - this.brushTexture.height / 2 + j);
+					if (this.brushTexture.GetPixel(i, j).a == 1f && newuv.x < this.maskedSpriteTexture.width && newuv.x > 0f && newuv.y < this.maskedSpriteTexture.height && newuv.y > 0f)
 					{
 						if (!this.isMaskColor)
 						{
-							this.colorPixel = this.maskedSpriteTexture.GetPixel(Mathf.CeilToInt(vector4.x), Mathf.CeilToInt(vector4.y));
+							this.colorPixel = this.maskedSpriteTexture.GetPixel(Mathf.CeilToInt(newuv.x), Mathf.CeilToInt(newuv.y));
 						}
 						else
 						{
@@ -333,7 +330,7 @@ public class paintwithOtherObject : MonoBehaviour
 						if (this.colorPixel.a != this.newAlphaVelue)
 						{
 							this.colorPixel.a = this.newAlphaVelue;
-							this.maskedSpriteTexture.SetPixel(Mathf.CeilToInt(vector4.x), Mathf.CeilToInt(vector4.y), this.colorPixel);
+							this.maskedSpriteTexture.SetPixel(Mathf.CeilToInt(newuv.x), Mathf.CeilToInt(newuv.y), this.colorPixel);
 						}
 					}
 				}
@@ -348,45 +345,45 @@ public class paintwithOtherObject : MonoBehaviour
 	{
 		switch (this.action)
 		{
-		case paintwithOtherObject.ACTION.APPEAR:
+		case ACTION.APPEAR:
 		{
-			Vector2 vector = new Vector2(touchPos.x - this.rectPositionMin.x, touchPos.y - this.rectPositionMin.y);
+			Vector2 pixelUV = new Vector2(touchPos.x - this.rectPositionMin.x, touchPos.y - this.rectPositionMin.y);
 			for (int i = 0; i < this.brushTexture.width; i++)
 			{
 				for (int j = 0; j < this.brushTexture.height; j++)
 				{
-					Vector2 vector2 = new Vector2(AppController.getRWidth(vector.x) - (float)(this.brushTexture.width / 2) + (float)i, AppController.getRHeight(vector.y) - (float)(this.brushTexture.height / 2) + (float)j);
-					if (this.brushTextureColor[i, j].a == 1f && vector2.x < (float)this.maskedSpriteTexture.width && vector2.x > 0f && vector2.y < (float)this.maskedSpriteTexture.height && vector2.y > 0f)
+					Vector2 newuv = new Vector2(AppController.getRWidth(pixelUV.x) - this.brushTexture.width / 2 + i, AppController.getRHeight(pixelUV.y) - this.brushTexture.height / 2 + j);
+					if (this.brushTextureColor[i, j].a == 1f && newuv.x < this.maskedSpriteTexture.width && newuv.x > 0f && newuv.y < this.maskedSpriteTexture.height && newuv.y > 0f)
 					{
 						if (!this.isMaskColor)
 						{
-							this.colorPixel = this.originalSpriteTexture.GetPixel(Mathf.CeilToInt(vector2.x), Mathf.CeilToInt(vector2.y));
-							this.maskCOlor = this.maskedSpriteTexture.GetPixel(Mathf.CeilToInt(vector2.x), Mathf.CeilToInt(vector2.y));
+							this.colorPixel = this.originalSpriteTexture.GetPixel(Mathf.CeilToInt(newuv.x), Mathf.CeilToInt(newuv.y));
+							this.maskCOlor = this.maskedSpriteTexture.GetPixel(Mathf.CeilToInt(newuv.x), Mathf.CeilToInt(newuv.y));
 						}
 						else
 						{
 							this.colorPixel = this.maskColor;
 						}
-						this.maskedSpriteTexture.SetPixel(Mathf.CeilToInt(vector2.x), Mathf.CeilToInt(vector2.y), this.colorPixel);
+						this.maskedSpriteTexture.SetPixel(Mathf.CeilToInt(newuv.x), Mathf.CeilToInt(newuv.y), this.colorPixel);
 					}
 				}
 			}
 			this.maskedSpriteTexture.Apply();
 			break;
 		}
-		case paintwithOtherObject.ACTION.DISAPPEAR:
+		case ACTION.DISAPPEAR:
 		{
-			Vector2 vector = new Vector2(touchPos.x - this.rectPositionMin.x, touchPos.y - this.rectPositionMin.y);
-			for (int k = 0; k < this.brushTexture.width; k++)
+			Vector2 pixelUV = new Vector2(touchPos.x - this.rectPositionMin.x, touchPos.y - this.rectPositionMin.y);
+			for (int i = 0; i < this.brushTexture.width; i++)
 			{
-				for (int l = 0; l < this.brushTexture.height; l++)
+				for (int j = 0; j < this.brushTexture.height; j++)
 				{
-					Vector2 vector3 = new Vector2(AppController.getRWidth(vector.x) - (float)(this.brushTexture.width / 2) + (float)k, AppController.getRHeight(vector.y) - (float)(this.brushTexture.height / 2) + (float)l);
-					if (this.brushTexture.GetPixel(k, l).a == 1f && vector3.x < (float)this.maskedSpriteTexture.width && vector3.x > 0f && vector3.y < (float)this.maskedSpriteTexture.height && vector3.y > 0f)
+					Vector2 newuv = new Vector2(AppController.getRWidth(pixelUV.x) - this.brushTexture.width / 2 + i, AppController.getRHeight(pixelUV.y) - this.brushTexture.height / 2 + j);
+					if (this.brushTexture.GetPixel(i, j).a == 1f && newuv.x < this.maskedSpriteTexture.width && newuv.x > 0f && newuv.y < this.maskedSpriteTexture.height && newuv.y > 0f)
 					{
 						if (!this.isMaskColor)
 						{
-							this.colorPixel = this.maskedSpriteTexture.GetPixel(Mathf.CeilToInt(vector3.x), Mathf.CeilToInt(vector3.y));
+							this.colorPixel = this.maskedSpriteTexture.GetPixel(Mathf.CeilToInt(newuv.x), Mathf.CeilToInt(newuv.y));
 						}
 						else
 						{
@@ -395,7 +392,7 @@ public class paintwithOtherObject : MonoBehaviour
 						if (this.colorPixel.a != this.newAlphaVelue)
 						{
 							this.colorPixel.a = this.newAlphaVelue;
-							this.maskedSpriteTexture.SetPixel(Mathf.CeilToInt(vector3.x), Mathf.CeilToInt(vector3.y), this.colorPixel);
+							this.maskedSpriteTexture.SetPixel(Mathf.CeilToInt(newuv.x), Mathf.CeilToInt(newuv.y), this.colorPixel);
 						}
 					}
 				}
@@ -408,8 +405,8 @@ public class paintwithOtherObject : MonoBehaviour
 
 	public void changeTexture()
 	{
-		this.nugTexture = base.GetComponent<SpriteRenderer>().sprite.texture;
+		this.nugTexture = GetComponent<SpriteRenderer>().sprite.texture;
 		Debug.Log(this.nugTexture.name);
-		this.originalSpriteTexture = base.GetComponent<SpriteRenderer>().sprite.texture;
+		this.originalSpriteTexture = GetComponent<SpriteRenderer>().sprite.texture;
 	}
 }
