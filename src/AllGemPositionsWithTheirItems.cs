@@ -14,6 +14,6 @@ public class AllGemPositionsWithTheirItems : MonoBehaviour
 
 	public void ChangePositions()
 	{
-		base.gameObject.transform.localPosition = this.GemPositions[AppController.crownSelected];
+		gameObject.transform.localPosition = this.GemPositions[AppController.crownSelected];
 	}
 }

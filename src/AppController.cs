@@ -91,25 +91,25 @@ public class AppController : MonoBehaviour
 
 	public static float getMWidth(float pWidth)
 	{
-		float num = pWidth * 100f / 1280f;
-		return num / 100f * (float)Screen.width;
+		float percent = pWidth * 100f / 1280f;
+		return percent / 100f * Screen.width;
 	}
 
 	public static float getMHeight(float pHeight)
 	{
-		float num = pHeight * 100f / 720f;
-		return num / 100f * (float)Screen.height;
+		float percent = pHeight * 100f / 720f;
+		return percent / 100f * Screen.height;
 	}
 
 	public static float getRWidth(float pWidth)
 	{
-		float num = pWidth * 100f / (float)Screen.width;
-		return num / 100f * 1280f;
+		float percent = pWidth * 100f / Screen.width;
+		return percent / 100f * 1280f;
 	}
 
 	public static float getRHeight(float pHeight)
 	{
-		float num = pHeight * 100f / (float)Screen.height;
-		return num / 100f * 720f;
+		float percent = pHeight * 100f / Screen.height;
+		return percent / 100f * 720f;
 	}
 }

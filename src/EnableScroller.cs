@@ -14,7 +14,7 @@ public class EnableScroller : MonoBehaviour
 
 	private void Awake()
 	{
-		this.onSprite = base.GetComponent<SpriteRenderer>().sprite;
+		this.onSprite = GetComponent<SpriteRenderer>().sprite;
 	}
 
 	private void Start()
@@ -23,10 +23,10 @@ public class EnableScroller : MonoBehaviour
 
 	private void Update()
 	{
-		if (Utility.isClicked_2D(base.GetComponent<Collider2D>()))
+		if (Utility.isClicked_2D(GetComponent<Collider2D>()))
 		{
-			ShowParticles.ClickCall(base.transform.position);
-			base.GetComponent<SpriteRenderer>().sprite = this.offSprite;
+			ShowParticles.ClickCall(transform.position);
+			GetComponent<SpriteRenderer>().sprite = this.offSprite;
 			AppController.isReadyToPaint = false;
 			AppController.isMagicStick = false;
 			for (int i = 0; i < this.allObjects.Length; i++)
@@ -52,6 +52,6 @@ public class EnableScroller : MonoBehaviour
 
 	public void changeButtonSprite()
 	{
-		base.GetComponent<SpriteRenderer>().sprite = this.onSprite;
+		GetComponent<SpriteRenderer>().sprite = this.onSprite;
 	}
 }

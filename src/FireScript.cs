@@ -34,10 +34,10 @@ public class FireScript : MonoBehaviour
 	{
 		if (itemSelection._isCoutomize)
 		{
-			base.transform.localPosition = this.newPosition;
+			transform.localPosition = this.newPosition;
 		}
-		this.HintArrow.transform.position = new Vector3(base.transform.position.x + 0.2f, base.transform.position.y + 0.2f, 1f);
-		base.transform.localScale = new Vector3(1f, 1f, 1f);
+		this.HintArrow.transform.position = new Vector3(transform.position.x + 0.2f, transform.position.y + 0.2f, 1f);
+		transform.localScale = new Vector3(1f, 1f, 1f);
 		FireScript.ObjectSeald = 0;
 		FireScript.isBoolTrueDone = false;
 		this.isDone = false;
@@ -47,7 +47,7 @@ public class FireScript : MonoBehaviour
 	private void Update()
 	{
 		this.timeCount += Time.deltaTime;
-		if (base.GetComponent<Collider2D>().bounds.Intersects(this.cleanerObject.GetComponent<Collider2D>().bounds) && !this.isDone && this.timeCount > this.timeDelayInWipe)
+		if (GetComponent<Collider2D>().bounds.Intersects(this.cleanerObject.GetComponent<Collider2D>().bounds) && !this.isDone && this.timeCount > this.timeDelayInWipe)
 		{
 			this.isCollide = true;
 			this.timeCount = 0f;
@@ -56,11 +56,11 @@ public class FireScript : MonoBehaviour
 			{
 				this.cleanerObject.GetComponent<AudioSource>().Play();
 			}
-			base.transform.localScale = new Vector3(base.transform.localScale.x - this.subtractFacter, base.transform.localScale.y - this.subtractFacter, 1f);
-			if (base.transform.localScale.x <= 0f)
+			transform.localScale = new Vector3(transform.localScale.x - this.subtractFacter, transform.localScale.y - this.subtractFacter, 1f);
+			if (transform.localScale.x <= 0f)
 			{
 				FireScript.ObjectSeald++;
-				ShowParticles.ClickCall(base.transform.position);
+				ShowParticles.ClickCall(transform.position);
 				if (FireScript.ObjectSeald >= this.totalSealingObject)
 				{
 					this.tick.SetActive(true);

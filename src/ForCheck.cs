@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class ForCheck : MonoBehaviour
@@ -7,8 +6,8 @@ public class ForCheck : MonoBehaviour
 
 	private void Start()
 	{
-		ForCheck.main = base.gameObject;
-		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+		ForCheck.main = gameObject;
+		DontDestroyOnLoad(gameObject);
 	}
 
 	public static void mainObject(GameObject obj)

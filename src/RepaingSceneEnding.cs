@@ -29,7 +29,7 @@ public class RepaingSceneEnding : MonoBehaviour
 		if (!this.isDone && RepaingSceneEnding.hamerDone && RepaingSceneEnding.DustDone && RepaingSceneEnding.SealingDone)
 		{
 			Debug.Log("Repair Done");
-			base.Invoke("WorkDone", 1f);
+			Invoke("WorkDone", 1f);
 			this.isDone = true;
 			ShowParticles.Celebration();
 		}

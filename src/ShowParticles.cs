@@ -42,7 +42,7 @@ public class ShowParticles : MonoBehaviour
 	{
 		timeTotal=0.5f;
 		// The integer Random.Range(0,8) returns 0 to 7, so entry 8 is never picked by a tap.
-		int rand = (int)Random.Range(0,8);
+		int rand = Random.Range(0,8);
 		_particles[rand].transform.position = position;
 		_particles[rand].SetActive(true);
 		countTime=0;

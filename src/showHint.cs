@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -43,10 +42,9 @@ public class showHint : MonoBehaviour
 				{
 					if (!this._unlockScene.IsWorkDone[i])
 					{
-						int item = i;
-						if (!this.SkipIndex.Contains(item))
+						if (!this.SkipIndex.Contains(i))
 						{
-							base.transform.position = this.position[i];
+							transform.position = this.position[i];
 							this.Hand.SetActive(true);
 							showHint.isHintShow = true;
 							break;

@@ -10,11 +10,11 @@ public class sound : MonoBehaviour
 	{
 		if (AppController.isSound)
 		{
-			base.GetComponent<SpriteRenderer>().sprite = this.onSprite;
+			GetComponent<SpriteRenderer>().sprite = this.onSprite;
 		}
 		else
 		{
-			base.GetComponent<SpriteRenderer>().sprite = this.offSprite;
+			GetComponent<SpriteRenderer>().sprite = this.offSprite;
 		}
 	}
 
@@ -24,17 +24,17 @@ public class sound : MonoBehaviour
 
 	private void Update()
 	{
-		if (Utility.isClicked_2D(base.GetComponent<Collider2D>()))
+		if (Utility.isClicked_2D(GetComponent<Collider2D>()))
 		{
 			if (AppController.isSound)
 			{
-				base.GetComponent<SpriteRenderer>().sprite = this.offSprite;
+				GetComponent<SpriteRenderer>().sprite = this.offSprite;
 				AppController.isSound = false;
 				AppController.isMusic = false;
 			}
 			else
 			{
-				base.GetComponent<SpriteRenderer>().sprite = this.onSprite;
+				GetComponent<SpriteRenderer>().sprite = this.onSprite;
 				AppController.isSound = true;
 				AppController.isMusic = true;
 			}

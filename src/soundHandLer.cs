@@ -12,11 +12,9 @@ public class soundHandLer : MonoBehaviour
 	private void Start()
 	{
 		soundHandLer._sound = new List<AudioClip>();
-		soundHandLer.source = base.GetComponent<AudioSource>();
-		AudioClip[] array = this.sound;
-		for (int i = 0; i < array.Length; i++)
+		soundHandLer.source = GetComponent<AudioSource>();
+		foreach (AudioClip item in this.sound)
 		{
-			AudioClip item = array[i];
 			soundHandLer._sound.Add(item);
 		}
 	}

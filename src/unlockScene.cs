@@ -50,15 +50,15 @@ public class unlockScene : MonoBehaviour
 
 	public void UpdateStatus(int indexNumber)
 	{
-		bool flag = true;
+		bool allDone = true;
 		this.IsWorkDone[indexNumber] = true;
 		for (int i = 0; i < this.IsWorkDone.Length; i++)
 		{
 			if (!this.IsWorkDone[i])
 			{
-				flag = false;
+				allDone = false;
 			}
 		}
-		this.isSceneComplete = flag;
+		this.isSceneComplete = allDone;
 	}
 }
