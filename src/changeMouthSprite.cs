@@ -5,8 +5,8 @@ public class changeMouthSprite : MonoBehaviour {
 	public Sprite[] allExpressions;
 	// Use this for initialization
 	void Start () {
-		float xx = Random.Range (2f, 5f);
-		InvokeRepeating ("Fun", xx, xx);
+		float interval = Random.Range (2f, 5f);
+		InvokeRepeating ("Fun", interval, interval);
 	}
 	
 	// Update is called once per frame

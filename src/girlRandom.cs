@@ -16,16 +16,16 @@ public class girlRandom : MonoBehaviour
         Invoke("ActuveScenerio1", 2.5f);
 
 
-        GameObject temp = girls[AppController.allDressItems[0]];
+        GameObject dressedGirl = girls[AppController.allDressItems[0]];
 		canidate = new GameObject[girls.Length];
         canidate = shuffleArray(girls);
         GameObject swapObj = canidate[0];
         for (int i = 0; i < canidate.Length; i++)
         {
-            if (canidate[i] == temp)
+            if (canidate[i] == dressedGirl)
                 canidate[i] = swapObj;
         }
-        canidate[0] = temp;
+        canidate[0] = dressedGirl;
 
         girl1Index = Random.Range(1, 5);
         do
@@ -40,9 +40,9 @@ public class girlRandom : MonoBehaviour
         for(int i=0;i<newArray.Length;i++)
         {
             GameObject temp = newArray[i];
-            int kk = Random.Range(i, newArray.Length);
-            newArray[i] = newArray[kk];
-            newArray[kk] = temp;
+            int randomIndex = Random.Range(i, newArray.Length);
+            newArray[i] = newArray[randomIndex];
+            newArray[randomIndex] = temp;
         }
 
         return newArray;

@@ -10,7 +10,7 @@ public class instantiateStoneOnGem : MonoBehaviour {
 	public GameObject stone;
 	public Transform mainGem;
 
-	GameObject temp;
+	GameObject stoneCopy;
 	// Use this for initialization
 	void Start () {
 	
@@ -26,9 +26,9 @@ public class instantiateStoneOnGem : MonoBehaviour {
 		 	GetComponent<AudioSource>().Play();
 		}
 		ShowParticles.ClickCall(transform.position);
-		temp = Instantiate (stone, new Vector3(0,0.8f,0), Quaternion.identity) as GameObject;
-		temp.transform.parent = mainGem;
-		temp.transform.localPosition = new Vector3 (0, 0, 0);
+		stoneCopy = Instantiate (stone, new Vector3(0,0.8f,0), Quaternion.identity) as GameObject;
+		stoneCopy.transform.parent = mainGem;
+		stoneCopy.transform.localPosition = new Vector3 (0, 0, 0);
 	}
 
 }

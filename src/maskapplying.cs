@@ -59,7 +59,7 @@ public class maskapplying : MonoBehaviour {
 		nailTexture = nug.GetComponent<SpriteRenderer>().sprite.texture;
 		originalSpriteTexture = gameObject.GetComponent<SpriteRenderer>().sprite.texture;
 		originalSprite = GetComponent<SpriteRenderer>().sprite;
-		Sprite w = nail.GetComponent<SpriteRenderer>().sprite; 
+		Sprite nailSprite = nail.GetComponent<SpriteRenderer>().sprite; 
 		nugSprite = nug.GetComponent<SpriteRenderer> ();
 		int nailTextureWidth = nailTexture.width;
 		int nailTextureHeight = nailTexture.height;
@@ -67,7 +67,7 @@ public class maskapplying : MonoBehaviour {
 
 		ApplyColorAuto();
 		// The pivot is centred, at 100 pixels per unit.
-		GetComponent<SpriteRenderer>().sprite = Sprite.Create(maskedSpriteTexture, w.rect, new Vector2(0.5f, 0.5f), 100);
+		GetComponent<SpriteRenderer>().sprite = Sprite.Create(maskedSpriteTexture, nailSprite.rect, new Vector2(0.5f, 0.5f), 100);
 	}
 	
 	public void RemoveTexture() {

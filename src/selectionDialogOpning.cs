@@ -6,7 +6,7 @@ public class selectionDialogOpning : MonoBehaviour
     public GameObject RepairBar;
     public Color _color;
 
-    private bool temp;
+    private bool isRenderHidden;
     private SpriteRenderer render;
     void Start()
     {
@@ -20,15 +20,15 @@ public class selectionDialogOpning : MonoBehaviour
     void Update()
     {
 
-        if (AppController.isMainGemSelected && !temp)
+        if (AppController.isMainGemSelected && !isRenderHidden)
         {
             render.enabled = false;
-            temp = true;
+            isRenderHidden = true;
         }
-        else if (!AppController.isMainGemSelected && temp)
+        else if (!AppController.isMainGemSelected && isRenderHidden)
         {
             render.enabled = true;
-            temp = false;
+            isRenderHidden = false;
         }
 
             if (!AppController._isDialogue && Utility.isClicked_2D(GetComponent<Collider2D>()))

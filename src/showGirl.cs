@@ -39,7 +39,7 @@ public class showGirl : MonoBehaviour
 	private float girlsShowTime;
 
 	
-	bool test;
+	bool buttonsLocked;
 	float timer;
 	
 	/// <summary>
@@ -62,13 +62,13 @@ public class showGirl : MonoBehaviour
 	{
 		// Reopens both vote colliders once more than two seconds of real time have passed since
 		// the vote, then stops counting.
-		if (test) {
+		if (buttonsLocked) {
 			timer += Time.deltaTime;
 			if (timer > 2.0f) {
 				gameObject.GetComponent<Collider2D> ().enabled = true;
 				rightbtn.GetComponent<Collider2D> ().enabled = true;
 				timer = 0;
-				test = false;
+				buttonsLocked = false;
 			}
 		}  
 		// Intro delay for round 0: 0.02 per frame crosses 1.0 after about 51 frames and raises
@@ -98,7 +98,7 @@ public class showGirl : MonoBehaviour
 				myObj.SetActive (false);
 			}
 			if (AppController.isMusic) {
-				like1.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+				like1.GetComponent<AudioSource> ().Play ();
 			}
 			
 			
@@ -156,7 +156,7 @@ public class showGirl : MonoBehaviour
 				girl1.SetActive (true);
 				girl2.SetActive (true);
 				if (AppController.isMusic) {
-					like1.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+					like1.GetComponent<AudioSource> ().Play ();
 					
 				}
 				like1.GetComponent<SpriteRenderer> ().sprite = like1sp;
@@ -172,7 +172,7 @@ public class showGirl : MonoBehaviour
 				
 				girl1.SetActive (true);
 				if (AppController.isMusic) {
-					like1.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+					like1.GetComponent<AudioSource> ().Play ();
 					
 				}
 				
@@ -190,7 +190,7 @@ public class showGirl : MonoBehaviour
 				
 				girl1.SetActive (true);
 				if (AppController.isMusic) {
-					like1.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+					like1.GetComponent<AudioSource> ().Play ();
 					
 				}
 				
@@ -203,7 +203,7 @@ public class showGirl : MonoBehaviour
 			if (count == 4) {
 				votingDone = true;
 				if (AppController.isMusic) {
-					like1.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+					like1.GetComponent<AudioSource> ().Play ();
 					
 				}
 				like4.GetComponent<SpriteRenderer> ().sprite = like1sp;
@@ -230,7 +230,7 @@ public class showGirl : MonoBehaviour
 			// The set-girls block sits above this one, so the new pair appears on the next frame.
 			isclicked = true;
 			reachDestination = false;
-			test = true;
+			buttonsLocked = true;
 		}
 		
 		
@@ -246,7 +246,7 @@ public class showGirl : MonoBehaviour
 			animTime = 0;
 			isclicked = true;
 			reachDestination = false;
-			test = true;
+			buttonsLocked = true;
 		}
 		
 	}

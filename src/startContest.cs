@@ -41,7 +41,7 @@ public class startContest : MonoBehaviour {
 	void Update () {
 		if (Utility.isClicked_2D (tickbtn.GetComponent<Collider2D> ())) {
 			if (AppController.isMusic) {
-				tickbtn.GetComponent<AudioSource> ().GetComponent<AudioSource> ().Play ();
+				tickbtn.GetComponent<AudioSource> ().Play ();
 			}
 
 			Invoke("NexttickBtn",0.01f);
