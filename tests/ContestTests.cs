@@ -1,4 +1,4 @@
-// J34-J37: the beauty contest.
+// The beauty contest.
 using UnityEngine;
 using Xunit;
 
@@ -29,7 +29,7 @@ public class ContestTests : SceneTest
 	}
 
 	[Fact]
-	public void J34_ChosenMermaidAndTwoRivalsAndSheWearsHerDressAndNecklace()
+	public void ChosenMermaidAndTwoRivalsAndSheWearsHerDressAndNecklace()
 	{
 		Candidates();
 		Assert.Same(chosen, girlRandom.canidate[0]);
@@ -87,7 +87,7 @@ public class ContestTests : SceneTest
 	}
 
 	[Fact]
-	public void J35_SheIsShownAndTheTickMovesOn()
+	public void SheIsShownAndTheTickMovesOn()
 	{
 		StartScreen();
 		Touch(TouchPhase.Began, 3, -3);
@@ -108,7 +108,7 @@ public class ContestTests : SceneTest
 	}
 
 	[Fact]
-	public void J36_FourVotesBetweenPairsEachMarkingALikeThenTheNextScreen()
+	public void FourVotesBetweenPairsEachMarkingALikeThenTheNextScreen()
 	{
 		Candidates();
 		GameObject voting = On(Go("voting")), result = Go("result");
@@ -146,7 +146,7 @@ public class ContestTests : SceneTest
 	}
 
 	[Fact]
-	public void J37_ThreeArePlacedAtRandomAndPodiumAndCrownFollowHerPlace()
+	public void ThreeArePlacedAtRandomAndPodiumAndCrownFollowHerPlace()
 	{
 		Candidates();
 		GameObject[] stands = { Go("d1"), Go("d2"), Go("d3") };

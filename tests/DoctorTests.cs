@@ -1,4 +1,4 @@
-// J15-J21: the doctor's tools and the health bars.
+// The doctor's tools and the health bars.
 using UnityEngine;
 using Xunit;
 
@@ -23,7 +23,7 @@ public class DoctorTests : SceneTest
 	}
 
 	[Fact]
-	public void J15_TowelFadesTheMudAndGrowsTheBarOnce()
+	public void TowelFadesTheMudAndGrowsTheBarOnce()
 	{
 		GameObject[] mud = new GameObject[4];
 		for (int i = 0; i < 4; i++) {
@@ -48,7 +48,7 @@ public class DoctorTests : SceneTest
 	}
 
 	[Fact]
-	public void J16_TubeOverBloodHidesItShowsItsChildAndGrowsTheBarOnce()
+	public void TubeOverBloodHidesItShowsItsChildAndGrowsTheBarOnce()
 	{
 		GameObject blood = On(Go("blood", 0, 0, null, true));
 		GameObject clean = Go("clean", 0, 0, blood);
@@ -70,7 +70,7 @@ public class DoctorTests : SceneTest
 	}
 
 	[Fact]
-	public void J17_MedicineDroppedOnTheMouthIsGivenOnceAndMissesOnlySnapBack()
+	public void MedicineDroppedOnTheMouthIsGivenOnceAndMissesOnlySnapBack()
 	{
 		GameObject mouth = Go("mouth", 0, 0, null, true);
 		mouth.GetComponent<SpriteRenderer>().enabled = false;
@@ -107,7 +107,7 @@ public class DoctorTests : SceneTest
 	}
 
 	[Fact]
-	public void J18_ThornsPickedOneByOneIntoTheTrayGrowTheBarOnRelease()
+	public void ThornsPickedOneByOneIntoTheTrayGrowTheBarOnRelease()
 	{
 		GameObject tray = Go("tray", 5, -3, null, true);
 		GameObject receiver = Go("receiver");
@@ -144,7 +144,7 @@ public class DoctorTests : SceneTest
 	}
 
 	[Fact]
-	public void J19_GermSuckerStopsEachGermItTouchesAndSnapsBack()
+	public void GermSuckerStopsEachGermItTouchesAndSnapsBack()
 	{
 		GameObject[] germs = new GameObject[2];
 		for (int i = 0; i < 2; i++) {
@@ -166,7 +166,7 @@ public class DoctorTests : SceneTest
 	}
 
 	[Fact]
-	public void J20_XrayGermsTappedAwayGrowTheBarAndTheCrossCloses()
+	public void XrayGermsTappedAwayGrowTheBarAndTheCrossCloses()
 	{
 		GameObject home = On(Go("home"));
 		GameObject xray = Go("xray");
@@ -194,7 +194,7 @@ public class DoctorTests : SceneTest
 	}
 
 	[Fact]
-	public void J21_HalfHealthFiresTheItemBarAndAnItemBarPastHalfSwaps()
+	public void HalfHealthFiresTheItemBarAndAnItemBarPastHalfSwaps()
 	{
 		GameObject itemBar = On(Go("itemBar")), itemBar2 = Go("itemBar2");
 		Add<powerBarChk>(Go("check"), p => { p.powerBar = bar; p.mainItemBar = itemBar; p.mainItemBar2 = itemBar2; });

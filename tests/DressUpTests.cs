@@ -1,11 +1,11 @@
-// J11-J14: choosing a mermaid, dressing her, the fish items and the mind game.
+// Choosing a mermaid, dressing her, the fish items and the mind game.
 using UnityEngine;
 using Xunit;
 
 public class DressUpTests : SceneTest
 {
 	[Fact]
-	public void J11_ChosenMermaidLocksButtonsAndAloneIsShownAfterGo()
+	public void ChosenMermaidLocksButtonsAndAloneIsShownAfterGo()
 	{
 		GameObject shapes = Go("mermaids");
 		GameObject[] mermaids = { Go("m0", 0, 0, shapes), Go("m1", 0, 0, shapes), Go("m2", 0, 0, shapes) };
@@ -31,7 +31,7 @@ public class DressUpTests : SceneTest
 	}
 
 	[Fact]
-	public void J12_TabsOpenTheirScrollerAndAnItemDressesTheShownMermaid()
+	public void TabsOpenTheirScrollerAndAnItemDressesTheShownMermaid()
 	{
 		Effects();
 		GameObject scroller = Go("scroller"), other = On(Go("otherScroller")), otherMark = On(Go("otherMark"));
@@ -92,7 +92,7 @@ public class DressUpTests : SceneTest
 	}
 
 	[Fact]
-	public void J13_RightItemForEveryPlaceCelebratesAndSendsTheFishOff()
+	public void RightItemForEveryPlaceCelebratesAndSendsTheFishOff()
 	{
 		FishScene();
 		for (int i = 0; i < 5; i++) {
@@ -131,7 +131,7 @@ public class DressUpTests : SceneTest
 	}
 
 	[Fact]
-	public void J14_MindGameTicksMatchesCrossesOthersAndShowsNextAfterEight()
+	public void MindGameTicksMatchesCrossesOthersAndShowsNextAfterEight()
 	{
 		On(Go("GamePlayM"));
 		GameObject[] shown = { Go("item0"), Go("item1"), Go("item2") };

@@ -1,4 +1,4 @@
-// J22-J29: choosing, building, colouring and painting the jewellery.
+// Choosing, building, colouring and painting the jewellery.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -49,7 +49,7 @@ public class JewelleryTests : SceneTest
 	}
 
 	[Fact]
-	public void J22_ChosenCrownSetsReferenceMovesGemSlotsAndClosesTheDialog()
+	public void ChosenCrownSetsReferenceMovesGemSlotsAndClosesTheDialog()
 	{
 		Effects();
 		GameObject reference = On(Go("reference")), dialog = On(Go("dialog")), bar = Go("bar");
@@ -77,7 +77,7 @@ public class JewelleryTests : SceneTest
 	}
 
 	[Fact]
-	public void J23_MainGemGoesToItsPlaceComesBackAndTheLastTickKeepsTheNecklace()
+	public void MainGemGoesToItsPlaceComesBackAndTheLastTickKeepsTheNecklace()
 	{
 		GameObject[] particles = Effects();
 		GameObject keeper = Go("ForCheck");
@@ -122,7 +122,7 @@ public class JewelleryTests : SceneTest
 	}
 
 	[Fact]
-	public void J24_ShapeChangesItemMaskedPartsAndPaintAreaAndColoursChangeGems()
+	public void ShapeChangesItemMaskedPartsAndPaintAreaAndColoursChangeGems()
 	{
 		Effects();
 		GameObject item = On(Go("item")), gem = On(Go("mainGem"));
@@ -167,7 +167,7 @@ public class JewelleryTests : SceneTest
 	}
 
 	[Fact]
-	public void J25_PatternIsClippedToTheItemOutline()
+	public void PatternIsClippedToTheItemOutline()
 	{
 		Effects();
 		GameObject nail = On(Go("nail")), boundary = Go("boundary");
@@ -184,7 +184,7 @@ public class JewelleryTests : SceneTest
 	}
 
 	[Fact]
-	public void J26_FingerPaintsTheChosenColourInTheBrushShapeAndTheRemoverClears()
+	public void FingerPaintsTheChosenColourInTheBrushShapeAndTheRemoverClears()
 	{
 		Effects();
 		GameObject other = On(Go("otherColour"));
@@ -238,7 +238,7 @@ public class JewelleryTests : SceneTest
 	}
 
 	[Fact]
-	public void J27_ToolRevealsThePictureInsideItsOutline()
+	public void ToolRevealsThePictureInsideItsOutline()
 	{
 		GameObject tool = On(Go("tool", -5, -4));
 		GameObject picture = Picture("picture", 0, (x, y) => new Color(0, 0, 1, x < 50 ? 0 : 1));
@@ -263,7 +263,7 @@ public class JewelleryTests : SceneTest
 	}
 
 	[Fact]
-	public void J28_PictureAppearsColumnByColumnThenTheNextText()
+	public void PictureAppearsColumnByColumnThenTheNextText()
 	{
 		GameObject text = Go("text"), picture = Go("reveal");
 		picture.GetComponent<SpriteRenderer>().sprite = Spr(10, 4);
@@ -289,7 +289,7 @@ public class JewelleryTests : SceneTest
 	}
 
 	[Fact]
-	public void J29_PaintingsShowAfterTheFirstTime()
+	public void PaintingsShowAfterTheFirstTime()
 	{
 		GameObject painting = Go("painting"), delete = On(Go("delete"));
 		Add<enablePaintingOrNot>(Go("first"), e => { e.allPaintings = new[] { painting }; e.deleteObjs = new[] { delete }; });

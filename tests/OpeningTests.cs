@@ -1,4 +1,4 @@
-// J01-J10: opening, navigation, ads, sound, unlocks, hints, effects and swipes.
+// Opening, navigation, ads, sound, unlocks, hints, effects and swipes.
 using UnityEngine;
 using Xunit;
 
@@ -20,7 +20,7 @@ public class OpeningTests : SceneTest
 	}
 
 	[Fact]
-	public void J01_AdsRequestedAtStartAndStickeeShownOrHidden()
+	public void AdsRequestedAtStartAndStickeeShownOrHidden()
 	{
 		Ads();
 		Assert.Contains("HandleFailedToReceiveAd event received with message: No ad could be loaded for ad unit 'banner-unit'", log.ToString());
@@ -41,7 +41,7 @@ public class OpeningTests : SceneTest
 	}
 
 	[Fact]
-	public void J02_InterstitialFallsBackToMobileCoreAndBackKeyClosesIt()
+	public void InterstitialFallsBackToMobileCoreAndBackKeyClosesIt()
 	{
 		Ads();
 		GameObject rate = Go("rate");
@@ -70,7 +70,7 @@ public class OpeningTests : SceneTest
 	}
 
 	[Fact]
-	public void J03_PlayButtonClicksAndLoadsItsLevelOnRelease()
+	public void PlayButtonClicksAndLoadsItsLevelOnRelease()
 	{
 		GameObject play = Go("play", 0, 0, null, true);
 		Add<playScene>(play, p => p.level = 1);
@@ -85,7 +85,7 @@ public class OpeningTests : SceneTest
 	}
 
 	[Fact]
-	public void J04_LevelButtonResetsFlagsShowsTheTimedAdAndFadesToItsLevel()
+	public void LevelButtonResetsFlagsShowsTheTimedAdAndFadesToItsLevel()
 	{
 		Ads();
 		Add<switchLevel>(Go("levelBtn", 0, 0, null, true), s => { s.isAd = true; s.level = 3; s.color = new Color(1, 1, 1); });
@@ -187,7 +187,7 @@ public class OpeningTests : SceneTest
 	}
 
 	[Fact]
-	public void J05_BackKeyOpensThenTriggersTheRateDialog()
+	public void BackKeyOpensThenTriggersTheRateDialog()
 	{
 		GameObject rate = Go("rate");
 		GameObject quit = Go("quit");
@@ -234,7 +234,7 @@ public class OpeningTests : SceneTest
 	}
 
 	[Fact]
-	public void J06_SoundToggleMusicRemovalClipsAndMindGameMusic()
+	public void SoundToggleMusicRemovalClipsAndMindGameMusic()
 	{
 		Sprite on = Spr(2, 2), off = Spr(3, 3);
 		GameObject button = Go("sound", 0, 0, null, true);
@@ -282,7 +282,7 @@ public class OpeningTests : SceneTest
 	}
 
 	[Fact]
-	public void J07_FinishedTaskListUnlocksItsLevelAndShowsNextButton()
+	public void FinishedTaskListUnlocksItsLevelAndShowsNextButton()
 	{
 		GameObject next = On(Go("next"));
 		Add<AllTask>(Go("tasks"), t => t.nextLevel = next);
@@ -297,7 +297,7 @@ public class OpeningTests : SceneTest
 	}
 
 	[Fact]
-	public void J08_HintPointsAtFirstUndoneUnskippedTaskUntilAllAreDone()
+	public void HintPointsAtFirstUndoneUnskippedTaskUntilAllAreDone()
 	{
 		GameObject scene = Go("scene");
 		unlockScene tasks = Add<unlockScene>(scene, u => u.IsWorkDone = new bool[3]);
@@ -323,7 +323,7 @@ public class OpeningTests : SceneTest
 	}
 
 	[Fact]
-	public void J09_TapEffectAndCelebration()
+	public void TapEffectAndCelebration()
 	{
 		GameObject[] particles = Effects();
 		GameObject cheer = GameObject.Find("cheer");
@@ -452,7 +452,7 @@ public class OpeningTests : SceneTest
 	}
 
 	[Fact]
-	public void J10_VerticalDragsBecomeSwipesUntilTheFingerLifts()
+	public void VerticalDragsBecomeSwipesUntilTheFingerLifts()
 	{
 		Gestures gestures = Add<Gestures>(Go("gestures"));
 		Engine.Frame();

@@ -1,4 +1,4 @@
-// J30-J33: hammering, dusting and sealing the broken piece, and the end of the repair.
+// Hammering, dusting and sealing the broken piece, and the end of the repair.
 using UnityEngine;
 using Xunit;
 
@@ -12,7 +12,7 @@ public class RepairTests : SceneTest
 	}
 
 	[Fact]
-	public void J30_HammerStrikesEachBrokenPieceAndAllStrikesSetHamerDone()
+	public void HammerStrikesEachBrokenPieceAndAllStrikesSetHamerDone()
 	{
 		GameObject hammerRoot = Go("hammerRoot", 0, -3);
 		GameObject hammer = Go("hammer", 0, -3, hammerRoot, true);
@@ -46,7 +46,7 @@ public class RepairTests : SceneTest
 	}
 
 	[Fact]
-	public void J31_CleanerFadesTheDustAndAllCleanSetsDustDone()
+	public void CleanerFadesTheDustAndAllCleanSetsDustDone()
 	{
 		GameObject cleaner = Go("cleaner", 0, -3, null, true);
 		GameObject brush = On(Go("brush", 0, -3, cleaner, true));
@@ -74,7 +74,7 @@ public class RepairTests : SceneTest
 	}
 
 	[Fact]
-	public void J32_SealerShrinksTheCrackShowsTheTickAndSetsSealingDone()
+	public void SealerShrinksTheCrackShowsTheTickAndSetsSealingDone()
 	{
 		GameObject sealer = Go("sealer", 0, -3, null, true);
 		GameObject nozzle = On(Go("nozzle", 0, -3, sealer, true));
@@ -102,7 +102,7 @@ public class RepairTests : SceneTest
 	}
 
 	[Fact]
-	public void J33_AllThreeDoneCelebratesAndThenShowsTheColourBar()
+	public void AllThreeDoneCelebratesAndThenShowsTheColourBar()
 	{
 		GameObject bar = Go("colorBar"), tick = Go("tick"), repair = On(Go("repairSet"));
 		Add<RepaingSceneEnding>(Go("ending"), r => { r.ColorBar = bar; r.tickBtn = tick; r.ReparingPArent = repair; });
