@@ -37,7 +37,7 @@ public class FireScript : MonoBehaviour
 			transform.localPosition = this.newPosition;
 		}
 		this.HintArrow.transform.position = new Vector3(transform.position.x + 0.2f, transform.position.y + 0.2f, 1f);
-		transform.localScale = new Vector3(1f, 1f, 1f);
+		transform.localScale = Vector3.one;
 		FireScript.ObjectSeald = 0;
 		FireScript.isBoolTrueDone = false;
 		this.isDone = false;

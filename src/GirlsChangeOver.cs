@@ -48,8 +48,8 @@ public class GirlsChangeOver : MonoBehaviour
 				neklace.SetActive (true);
 				neklace.transform.localPosition = neklacePos;
 				neklace.transform.localScale = neklaceScale;
-				mainObj.transform.localScale = new Vector3 (1, 1, 1);	
-				mainObj.transform.localPosition = new Vector3 (0, 0, 0);	
+				mainObj.transform.localScale = Vector3.one;	
+				mainObj.transform.localPosition = Vector3.zero;	
 				DressUpItems[4].SetActive(false);
 	        }
 

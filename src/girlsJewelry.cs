@@ -39,8 +39,8 @@ public class girlsJewelry : MonoBehaviour
             neckalce.SetActive(true);
             neckalce.transform.localPosition = necklacePos;
             neckalce.transform.localScale = necklaceScale;
-            mainObj.transform.localScale = new Vector3(1, 1, 1);
-            mainObj.transform.localPosition = new Vector3(0, 0, 0);
+            mainObj.transform.localScale = Vector3.one;
+            mainObj.transform.localPosition = Vector3.zero;
             mainObj.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sortingLayerID = 4;
 
         }

@@ -28,7 +28,7 @@ public class instantiateStoneOnGem : MonoBehaviour {
 		ShowParticles.ClickCall(transform.position);
 		stoneCopy = Instantiate (stone, new Vector3(0,0.8f,0), Quaternion.identity) as GameObject;
 		stoneCopy.transform.parent = mainGem;
-		stoneCopy.transform.localPosition = new Vector3 (0, 0, 0);
+		stoneCopy.transform.localPosition = Vector3.zero;
 	}
 
 }

@@ -93,9 +93,9 @@ public  class nailPluckerReciever : MonoBehaviour
 				{
 					GetComponent<AudioSource>().Play();
 				}
-				nailPlucker.transform.GetChild(0).gameObject.transform.eulerAngles = new Vector3(0,0,0);
+				nailPlucker.transform.GetChild(0).gameObject.transform.eulerAngles = Vector3.zero;
 				tempKanta.transform.parent =  tray.transform;
-				tempKanta.transform.localPosition = new Vector3(0,0,0);
+				tempKanta.transform.localPosition = Vector3.zero;
 				tempKanta.transform.localScale= new Vector3(0.4f,0.4f,1);
 				isHolding=false;
 				

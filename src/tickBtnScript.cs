@@ -47,7 +47,7 @@ public class tickBtnScript : MonoBehaviour {
 				
 			if (AppController.isMainGemSelected) {
 				finalPos = finalPosition;
-						initPos = new Vector3 (0, 0, 0);
+						initPos = Vector3.zero;
 						bar1.SetActive (false);
 						chk = true;
 						mainGemScroller.SetActive (false);
